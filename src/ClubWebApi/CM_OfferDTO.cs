@@ -896,7 +896,7 @@ namespace ClubWebApi
         {
             get
             {
-                return ElvaDex.StringHelper.ToDouble(Lat);
+                double.TryParse(Lat, out var value); return value;
             }
         }
 
@@ -904,7 +904,7 @@ namespace ClubWebApi
         {
             get
             {
-                return ElvaDex.StringHelper.ToDouble(Lng);
+                double.TryParse(Lng, out var value); return value;
             }
         }
 

@@ -363,7 +363,7 @@ namespace ClubWebApi
     using System = global::System;
 
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.10.0 (Newtonsoft.Json v9.0.0.0)")]
-    public partial class CM_MerchantLocationDTO : System.ComponentModel.INotifyPropertyChanged
+    public partial class CM_Merchantlocations : System.ComponentModel.INotifyPropertyChanged
     {
         /// <summary>
         /// One branch location of a merchant. Country and county each arrive as both an id and a
@@ -717,9 +717,9 @@ namespace ClubWebApi
         /// Throws ArgumentNullException for a null argument, as JsonConvert.DeserializeObject does.
         /// The other cases behave as for the other models.
         /// </summary>
-        public static CM_MerchantLocationDTO FromJson(string data) 
+        public static CM_Merchantlocations FromJson(string data) 
         {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_MerchantLocationDTO>(data); 
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Merchantlocations>(data); 
         }
     }
 

@@ -556,6 +556,7 @@ namespace ClubWebApi
         private CM_Members _member;
         private ObservableCollection<LocalMemberObject> _members;
         private MessageHeader _messageHeader;
+        private string _errormessage;
 
         [Newtonsoft.Json.JsonProperty("ClientName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string ClientName
@@ -622,6 +623,20 @@ namespace ClubWebApi
                 if (_messageHeader != value)
                 {
                     _messageHeader = value;
+                    RaisePropertyChanged();
+                }
+            }
+        }
+
+        [Newtonsoft.Json.JsonProperty("Errormessage", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Errormessage
+        {
+            get { return _errormessage; }
+            set
+            {
+                if (_errormessage != value)
+                {
+                    _errormessage = value;
                     RaisePropertyChanged();
                 }
             }

@@ -457,11 +457,11 @@ namespace ClubWebApi {
 	using System = global::System;
 
 	/// <summary>
-	/// Reduced offer record for lists. It follows the same JSON and notification rules as
-	/// OfferAppFullObject, but holds only the fields a list row needs.
+	/// Reduced offer record for lists. It follows the same notification rules as
+	/// OfferAppFullObject, but any key may be missing, and it holds only the fields a list row needs.
 	/// </summary>
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.10.0 (Newtonsoft.Json v9.0.0.0)")]
-	public class ShortOfferObject : System.ComponentModel.INotifyPropertyChanged {
+	public class ShortOfferModel : System.ComponentModel.INotifyPropertyChanged {
 		private string _merchantName;
 		private int? _offerId;
 		private string _title;
@@ -470,9 +470,14 @@ namespace ClubWebApi {
 		private string _firstBannerImage;
 		private string _address;
 		private int? _merchantLocationId;
+		private bool? _favourited;
+		private string _locationName;
+		private string _lat;
+		private string _lng;
+		private PrimaryCategoryObject _primaryCategory;
 
 
-        [Newtonsoft.Json.JsonProperty("MerchantName", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        [Newtonsoft.Json.JsonProperty("MerchantName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string MerchantName {
 			get { return _merchantName; }
 			set { 
@@ -485,7 +490,7 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("OfferId", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        [Newtonsoft.Json.JsonProperty("OfferId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public int? OfferId {
 			get { return _offerId; }
 			set { 
@@ -498,8 +503,8 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("Title", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Title {
+        [Newtonsoft.Json.JsonProperty("OfferName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string OfferName {
 			get { return _title; }
 			set { 
 				if (_title != value)
@@ -511,7 +516,7 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("Code", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        [Newtonsoft.Json.JsonProperty("Code", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Code {
 			get { return _code; }
 			set { 
@@ -524,8 +529,8 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("ImageURL", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string ImageURL {
+        [Newtonsoft.Json.JsonProperty("IconImageUrl", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string IconImageUrl {
 			get { return _imageURL; }
 			set { 
 				if (_imageURL != value)
@@ -537,8 +542,8 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("FirstBannerImage", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string FirstBannerImage {
+        [Newtonsoft.Json.JsonProperty("BannerImageUrl", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string BannerImageUrl {
 			get { return _firstBannerImage; }
 			set { 
 				if (_firstBannerImage != value)
@@ -550,7 +555,7 @@ namespace ClubWebApi {
 		}
 
 
-        [Newtonsoft.Json.JsonProperty("Address", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        [Newtonsoft.Json.JsonProperty("Address", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Address {
 			get { return _address; }
 			set { 
@@ -563,12 +568,8 @@ namespace ClubWebApi {
 		}
 
 
-        /// <summary>
-        /// Named MerchantLocationId here but LocationId in the other two classes. The JSON keys
-        /// differ the same way, so values are not interchangeable by key name.
-        /// </summary>
-        [Newtonsoft.Json.JsonProperty("MerchantLocationId", Required = Newtonsoft.Json.Required.AllowNull, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public int? MerchantLocationId {
+        [Newtonsoft.Json.JsonProperty("LocationId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public int? LocationId {
 			get { return _merchantLocationId; }
 			set { 
 				if (_merchantLocationId != value)
@@ -579,12 +580,93 @@ namespace ClubWebApi {
 			}
 		}
 
+        [Newtonsoft.Json.JsonProperty("Favourited", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public bool? Favourited {
+			get { return _favourited; }
+			set { 
+				if (_favourited != value)
+				{
+					_favourited = value;
+                    RaisePropertyChanged();
+				}
+			}
+		}
+
+
+        [Newtonsoft.Json.JsonProperty("LocationName", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string LocationName {
+			get { return _locationName; }
+			set { 
+				if (_locationName != value)
+				{
+					_locationName = value;
+                    RaisePropertyChanged();
+				}
+			}
+		}
+
+
+        [Newtonsoft.Json.JsonProperty("Lat", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Lat {
+			get { return _lat; }
+			set { 
+				if (_lat != value)
+				{
+					_lat = value;
+                    RaisePropertyChanged();
+				}
+			}
+		}
+
+
+        [Newtonsoft.Json.JsonProperty("Lng", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Lng {
+			get { return _lng; }
+			set { 
+				if (_lng != value)
+				{
+					_lng = value;
+                    RaisePropertyChanged();
+				}
+			}
+		}
+
+
+        [Newtonsoft.Json.JsonProperty("PrimaryCategory", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public PrimaryCategoryObject PrimaryCategory {
+			get { return _primaryCategory; }
+			set { 
+				if (_primaryCategory != value)
+				{
+					_primaryCategory = value;
+                    RaisePropertyChanged();
+				}
+			}
+		}
+
+		public double Latitude {
+			get { double.TryParse(Lat, out var value); return value; }
+		}
+
+		public double Longitude {
+			get { double.TryParse(Lng, out var value); return value; }
+		}
+
+		public Enums.CategoryType? Category {
+			get {
+				if (PrimaryCategory != null && PrimaryCategory.PrimaryId.HasValue && System.Enum.IsDefined(typeof(Enums.CategoryType), PrimaryCategory.PrimaryId.Value))
+					return (Enums.CategoryType)PrimaryCategory.PrimaryId.Value;
+				return null;
+			}
+		}
+
+
 		public string ToJson() {
 			return Newtonsoft.Json.JsonConvert.SerializeObject(this);
 		}
 
-		public static ShortOfferObject FromJson(string data) {
-			return Newtonsoft.Json.JsonConvert.DeserializeObject<ShortOfferObject>(data);
+		public static ShortOfferModel FromJson(string data) {
+			return Newtonsoft.Json.JsonConvert.DeserializeObject<ShortOfferModel>(data);
 		}
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
@@ -603,7 +685,7 @@ namespace ClubWebApi {
 
 	/// <summary>
 	/// Promotional offer record. It has the same JSON Required and null handling, and the same
-	/// notification rules, as the other two classes.
+	/// notification rules, as OfferAppFullObject.
 	/// </summary>
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.10.0 (Newtonsoft.Json v9.0.0.0)")]
 	public class FeaturedObject : System.ComponentModel.INotifyPropertyChanged {

@@ -1,7 +1,7 @@
-using System = global::System;
-
 namespace ClubWebApi
 {
+    using System = global::System;
+
     [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "9.10.10.0 (Newtonsoft.Json v9.0.0.0)")]
     public class Offer : System.ComponentModel.INotifyPropertyChanged
     {

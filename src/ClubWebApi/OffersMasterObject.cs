@@ -10,7 +10,7 @@ namespace ClubWebApi
     public class OffersMasterObject : System.ComponentModel.INotifyPropertyChanged
     {
         private ObservableCollection<OfferAppFullObject> _allOffersApp;
-        private ObservableCollection<ShortOfferObject> _shortOffers;
+        private ObservableCollection<ShortOfferModel> _shortOffers;
         private ObservableCollection<FeaturedObject> _webOffers;
         private ObservableCollection<OfferFullObject> _allOffers;
         private System.Nullable<int> _offerId;
@@ -43,7 +43,7 @@ namespace ClubWebApi
         /// Object used bu CMP4 to get/post and delete multiple offers.. when searching this returns a light weight object.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("ShortOffers", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
-        public ObservableCollection<ShortOfferObject> ShortOffers
+        public ObservableCollection<ShortOfferModel> ShortOffers
         {
             get
             {
