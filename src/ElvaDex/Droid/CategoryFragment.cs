@@ -128,7 +128,7 @@ namespace ElvaDex.Droid
 
                     try
                     {
-                        var saveStatus = await Instance.UpdateCategoryExclusionsAsync((int)AppSetting.Member.MemberId, sExcludedCatIDs);
+                        var saveStatus = await Instance.UpdateCategoryExclusionsAsync(AppSetting.Member.MemberId.Value, sExcludedCatIDs);
                         // At signup, a failed or refused save is ignored and the flow continues to
                         // the offers download.
                         if (!IsSignup)
@@ -275,7 +275,7 @@ namespace ElvaDex.Droid
 
                 try
                 {
-                    var catExclusionList = await Instance.GetCategoryExclusionsAsync((int)AppSetting.Member.MemberId);
+                    var catExclusionList = await Instance.GetCategoryExclusionsAsync(AppSetting.Member.MemberId.Value);
                     // A failed fetch is swallowed and leaves filters null, so the locally stored
                     // list is used below instead.
                     if (catExclusionList != null && catExclusionList.M_Item2 != null)

@@ -4,12 +4,9 @@ using Android.Content.PM;
 using Android.Graphics;
 using Android.OS;
 using Android.Support.V7.App;
-using Android.Train.User.Droid.Helpers;
 using Android.Views;
 using Android.Widget;
 using AndroidSwipeLayout;
-using Application.Droid.Helpers;
-using Reachability.Net;
 using Square.Picasso;
 using Creuna.MonoDroid.PageHelper;
 

@@ -10,9 +10,8 @@ using Android.Text.Method;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AutoMapper;
 using Java.Lang;
-using static ElvaDex.Droid.ElvaDexManager;
+using static ElvaDex.ElvaDexManager;
 using static ElvaDex.Droid.ResourceHelper;
 using ClubWebApi;
 

@@ -5,7 +5,6 @@ using AndroidSwipeLayout.Adapters;
 using Android.Widget;
 using ClubWebApi;
 using Android.Views;
-using ClubWebApi.Model;
 using Android.Content;
 
 namespace ElvaDex.Droid

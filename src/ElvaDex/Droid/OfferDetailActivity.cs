@@ -99,7 +99,7 @@ namespace ElvaDex.Droid
 				evSearch.Text = "";
 
 				var intent = new Intent();
-				intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)OfferSearchType.Text);
+				intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.SearchText);
 				intent.PutExtra(OffersActivity.INTENT_SEARCH_PARAM, value);
 				SetResult(Result.Ok, intent);
 				OnBackPressed ();
@@ -390,7 +390,7 @@ namespace ElvaDex.Droid
 		public override void OnBackPressed ()
 		{
 			Finish ();
-			OverridePendingTransition (Resource.Animation.OnKillSlideInOutleft, Resource.Animation.OnKillSlideOutRight);
+			OverridePendingTransition (Resource.Animation.OnKillSlideInOutLeft, Resource.Animation.OnKillSlideOutRight);
 		}
 
 		protected override void OnResume ()

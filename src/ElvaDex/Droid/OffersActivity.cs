@@ -21,7 +21,6 @@ using Android.Text;
 using Android.Animation;
 using System.Threading.Tasks;
 using Creuna.MonoDroid.PageHelper;
-using Enums = ElvaDex.Enums;
 using ElvaDex;
 
 namespace ElvaDex.Droid

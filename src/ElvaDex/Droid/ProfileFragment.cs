@@ -702,20 +702,19 @@ namespace ElvaDex.Droid
             }
         }
 
-        public override void OnActivityResult(int requestCode, [GeneratedEnum] Android.App.Result resultCode, Intent data)
+        public override void OnActivityResult(int requestCode, int resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
             // A result is applied only when it comes back as Ok. Cancelled card or password
             // screens leave the form unchanged.
-            if (requestCode == REQUEST_VALIDATE_CARD && resultCode == Android.App.Result.Ok)
+            if (requestCode == REQUEST_VALIDATE_CARD && resultCode == (int)Android.App.Result.Ok)
             {
                 // validate card
                 tvCardNumber.Text           = data.GetStringExtra(ValidateCardActivity.INTENT_CARD_NUMBER);
-                var cardExpiry              = data.GetIntExtra(ValidateCardActivity.INTENT_CARD_EXPIRY, 0);
-                ExpiryDate                  = new DateTime(cardExpiry);
+                ExpiryDate                  = new DateTime(data.GetLongExtra(ValidateCardActivity.INTENT_CARD_EXPIRY, 0));
                 tvCardExpiry.Text           = ExpiryDate.Value.ToString("MM / yyyy");
             }
-            else if (requestCode == REQUEST_RESET_PASSWORD && resultCode == Android.App.Result.Ok)
+            else if (requestCode == REQUEST_RESET_PASSWORD && resultCode == (int)Android.App.Result.Ok)
             {
                 // reset password
                 evPassword.Text             = data.GetStringExtra(ResetPasswordActivity.INTENT_PASSWORD);

@@ -31,6 +31,12 @@ namespace ElvaDex.Droid
     /// </summary>
     public static class ResourceHelper
     {
+        /// <summary>
+        /// ViewGroup.LayoutParams.MatchParent and WrapContent, for layout params built in code.
+        /// </summary>
+        public const int LayoutParamsMatch = -1;
+        public const int LayoutParamsWrap = -2;
+
         public static int DpToPx(this Context context, float dp)
         {
             // Density is pixels per dp. At 2.0, 10 dp gives 20 px. Math.Round rounds halves to

@@ -11,11 +11,8 @@ using Android.Widget;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.Support.V7.Widget;
-using Android.Train.User.Droid.Helpers;
 using AndroidSwipeLayout;
-using Application.Droid.Helpers;
 using Android.Text;
-using Android.GPS;
 
 
 namespace ElvaDex.Droid

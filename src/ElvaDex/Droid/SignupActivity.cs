@@ -3,10 +3,9 @@ using System.Net.Http;
 using Android.App;
 using Android.Support.V7.App;
 using Android.Content.PM;
-using static ElvaDex.Droid.ElvaDexManager;
+using static ElvaDex.ElvaDexManager;
 using ClubWebApi;
 using Newtonsoft.Json;
-using AutoMapper;
 using Android.Widget;
 using Android.Support.V4.App;
 
