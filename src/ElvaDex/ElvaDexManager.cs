@@ -806,11 +806,11 @@ namespace ElvaDex
 
             // The cached lists are updated before the server call, so the UI shows the change at
             // once. On failure the caller's model and these lists are not rolled back.
-            // SavedOfferList is not included in this update.
             FeaturedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
             NewOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
             NearOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
             SuggestedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            SavedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
             AllOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
 
             DialogsHelper.ShowLoading(favourite ? "Adding to Favourites" : "Removing from Favourites");

@@ -98,6 +98,7 @@ namespace Android.Print
         public PrintJob Print(string printJobName, PrintDocumentAdapter documentAdapter, PrintAttributes attributes)
         {
             var device = Device.Current;
+            device.Cover();
             device.Loop.Post(() =>
             {
                 documentAdapter.OnStart();

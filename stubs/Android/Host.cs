@@ -312,6 +312,12 @@ namespace AndroidStandIn
                     bool up = touch.OnTouch(v, new MotionEvent(MotionEventActions.Up, x, y));
                     if (down || up) return "";
                 }
+                // A number shown with android:autoLink="phone" is a link: a tap opens it, as Linkify's span does.
+                if (v is TextView link && link.Attrs?["autoLink"] == "phone" && link.Text.Length > 0)
+                {
+                    Current.StartActivity(link.Context, new Intent(Intent.ActionView, Android.Net.Uri.Parse("tel:" + link.Text)), -1);
+                    return "";
+                }
                 if (v.Clickable || v is CompoundButton || v is Spinner) { v.PerformClick(); return ""; }
                 if (v is EditText) { v.RequestFocus(); return ""; }
                 if (v is Android.Gms.Maps.MapView map) { map.Map?.TapMap(null); return ""; }
@@ -521,6 +527,7 @@ namespace AndroidStandIn
             if (intent.Component == null)
             {
                 OpenedIntents.Add(intent);
+                Cover();
                 Loop.MarkDirty();
                 return;
             }
@@ -528,6 +535,23 @@ namespace AndroidStandIn
                 throw new Java.Lang.IllegalArgumentException(intent.Component.FullName + " is not an activity");
             launches.Add((intent, from as Activity, requestCode));
             PostReconcile();
+        }
+
+        /// <summary>
+        /// An outside app (or the system's print screen) comes in front of the app and the person comes straight back:
+        /// the top activity pauses, stops, restarts and resumes, as on Android.
+        /// </summary>
+        internal void Cover()
+        {
+            var top = Top;
+            Loop.Post(() =>
+            {
+                if (top == null || top != Top || top.State != LifeState.Resumed) return;
+                top.PerformPause();
+                top.PerformStop();
+                top.PerformStart();
+                top.PerformResume();
+            });
         }
 
         internal void Finish(Activity a)

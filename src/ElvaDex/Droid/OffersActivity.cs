@@ -766,7 +766,7 @@ namespace ElvaDex.Droid
         {
             // The offer is handed over through a static field on the detail activity.
             OfferDetailActivity.ShortOfferData = offerData;
-            this.StartActivity(typeof(OfferDetailActivity));
+            this.StartActivityForResult(typeof(OfferDetailActivity), REQUEST_OFFER_DETAIL);
             this.OverridePendingTransition(Resource.Animation.animation_fade_slide_in_up, Resource.Animation.animation_fade_slide_out_up);
         }
 
