@@ -300,7 +300,7 @@ namespace ElvaDex.Droid
             spnCounty                       = view.FindViewById<Spinner>(Resource.Id.spnCounty);
             spnCounty.ItemSelected          += (sender, e) =>
             {
-                if (!IsCountyChangable)
+                if (!IsCountyChangable || e.Position >= adtCounty.Count)
                 {
                     IsCountyChangable = true;
                     return;
@@ -548,6 +548,8 @@ namespace ElvaDex.Droid
                     {
                         lstAddresses.Add(address);
                     }
+                    // SpinnerArrayAdapter hides its last item as the prompt, so the list ends with one.
+                    lstAddresses.Add("Select Address");
 
                     adtPostcode                             = new SpinnerArrayAdapter(Activity, Resource.Layout.spinner_item, lstAddresses);
                     adtPostcode.SetDropDownViewResource(Resource.Layout.spinner_dropdown_item);
