@@ -235,16 +235,16 @@ namespace ClubServer
 
         // Cards
 
-        /// <summary>A card is valid when it is in the card book, not used by another member and not expired.</summary>
+        /// <summary>A card is valid when it is in the card book, not expired and not used by another member; an expired card is told as expired, also to its own member.</summary>
         public MessageHeader CheckCard(string cardNumber, Guid? memberId)
         {
             var card = Card(cardNumber);
             if (card == null)
                 return new MessageHeader { ReturnCode = MessageHeaderReturnCode.NotFound, DisplayMessage = "We do not recognise this card number. Please check it and try again." };
-            if (card.MemberId.HasValue && card.MemberId != memberId)
-                return new MessageHeader { ReturnCode = MessageHeaderReturnCode.AlreadyInUse, DisplayMessage = "This card is already registered to another member." };
             if (card.ExpiryDate < DateTime.Now)
                 return new MessageHeader { ReturnCode = MessageHeaderReturnCode.Expired, DisplayMessage = "This card expired on " + card.ExpiryDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "." };
+            if (card.MemberId.HasValue && card.MemberId != memberId)
+                return new MessageHeader { ReturnCode = MessageHeaderReturnCode.AlreadyInUse, DisplayMessage = "This card is already registered to another member." };
 
             return new MessageHeader { ReturnCode = MessageHeaderReturnCode.None, ExpiryDate = card.ExpiryDate };
         }
