@@ -148,13 +148,14 @@ namespace ElvaDex.Tests
             Run("tap lvNext");
             Assert.Equal(new[] { "HomeActivity" }, Activities);
 
-            Run("tap lv_main_title_menu", "tap side_menu_help");
+            Run("tap lv_main_title_menu", "tap side_menu_help_contact", "tap lv_menu", "tap side_menu_help");
             Assert.Equal("TourActivity", Activity);
             Run("back");
             Assert.Equal("TourActivity", Activity);
             Run("tap lvGetStarted");
             Assert.Equal(new[] { "HomeActivity" }, Activities);
             Assert.NotNull(Device.FindView("vp_main_featured"));
+            Assert.Null(Device.FindView("lv_faqs"));
         }
 
         [Fact]
