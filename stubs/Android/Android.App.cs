@@ -126,7 +126,7 @@ namespace Android.App
         internal void Attach(Intent intent)
         {
             Intent = intent;
-            Decor = new FrameLayout(this) { Id = Android.Resource.Id.Content };
+            Decor = new FrameLayout(this) { Id = Android.Resource.Id.Content, LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent) };
             Window = new Window(Decor);
         }
 

@@ -830,10 +830,12 @@ namespace ElvaDex.Droid
         protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             base.OnActivityResult(requestCode, resultCode, data);
-            // A category pick re-reads the search settings and reloads everything through
-            // Initialize.
+            // A category pick reads the search settings afresh from the result's data ("All
+            // Categories" brings no parameter or hint) and reloads everything through Initialize.
             if (requestCode == REQUEST_CATEGORY && (int)resultCode == (int)Result.Ok)
             {
+                var Intent = data;
+                SearchHint = SearchParam = "";
                 if (Intent.HasExtra(INTENT_SEARCH_HINT))
                 {
                     SearchHint = Intent.GetStringExtra(INTENT_SEARCH_HINT);
