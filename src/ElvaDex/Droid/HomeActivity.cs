@@ -98,6 +98,14 @@ namespace ElvaDex.Droid
                     LoadFragment(new ManageCategoryFragment());
                 }
             };
+            FindViewById(Resource.Id.side_menu_settings).Click += (sender, e) =>
+            {
+                drawerLayout.CloseDrawer(lvSideMenu);
+                if (currentFrag.GetType() != typeof(SettingsFragment))
+                {
+                    LoadFragment(new SettingsFragment());
+                }
+            };
             FindViewById(Resource.Id.side_menu_savings).Click += (sender, e) =>
             {
                 drawerLayout.CloseDrawer(lvSideMenu);
