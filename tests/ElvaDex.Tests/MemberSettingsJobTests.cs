@@ -89,7 +89,7 @@ namespace ElvaDex.Tests
             var saved = ElvaDexManager.ReadNotifications();
             Assert.Equal(new[] { 2, 3 }, saved.Select(x => x.Id.Value).OrderBy(x => x));
             Assert.True(saved.Single(x => x.Id == 2).Viewed());
-            Assert.True(Record(Aoife).Notifications.Values.Skip(1).All(x => x == null));
+            Assert.True(new[] { 2, 3, 4 }.All(id => Record(Aoife).Notifications[id] == null));
         }
 
         [Fact]
