@@ -73,8 +73,11 @@ namespace ElvaDex.Tests
             Home();
             Run("page vp_main_featured 4");
             Assert.Contains("pi_main_featured PageIndicator ○○○●", Device.Screen());
-            Run("wait 5300");
-            Assert.Equal(1, Device.FindView<Android.Support.V4.View.ViewPager>("vp_main_featured").CurrentItem);
+            var pager = Device.FindView<Android.Support.V4.View.ViewPager>("vp_main_featured");
+            // The timer's slide moves to the copy of the first card (5), which then jumps to the first card (1).
+            for (int waited = 0; Device.Ui(() => pager.CurrentItem) >= 4 && waited < 7000; waited += 100)
+                Run("wait 100");
+            Assert.Equal(1, Device.Ui(() => pager.CurrentItem));
             Assert.Contains("pi_main_featured PageIndicator ●○○○", Device.Screen());
         }
 
