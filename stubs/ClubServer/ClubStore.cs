@@ -244,7 +244,7 @@ namespace ClubServer
             if (card.ExpiryDate < DateTime.Now)
                 return new MessageHeader { ReturnCode = MessageHeaderReturnCode.Expired, DisplayMessage = "This card expired on " + card.ExpiryDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "." };
             if (card.MemberId.HasValue && card.MemberId != memberId)
-                return new MessageHeader { ReturnCode = MessageHeaderReturnCode.AlreadyInUse, DisplayMessage = "This card is already registered to another member." };
+                return new MessageHeader { ReturnCode = MessageHeaderReturnCode.AlreadyInUse, DisplayMessage = "This card is already registered to a member." };
 
             return new MessageHeader { ReturnCode = MessageHeaderReturnCode.None, ExpiryDate = card.ExpiryDate };
         }

@@ -1,5 +1,5 @@
 // Stand-in of an Android device for this app: starts the app, prints its screen, and runs one device command a line
-// from the keyboard or a piped file (see /work/shared/DESIGN.md, "The device"), until `quit` or the end of input.
+// from the keyboard or a piped file (see README.md, "Running the app"), until `quit` or the end of input.
 using System;
 using System.IO;
 using AndroidStandIn;

@@ -119,10 +119,11 @@ namespace ElvaDex.Tests
         public void ForgottenPasswordRefusesABadEmailAnUnknownOneAndOffline()
         {
             Run("tap btn_login");
-            foreach (var (email, message) in new[] { ("niamh.byrne", Constants.MESSAGE_WRONG_EMAIL), ("nobody@example.com", "We could not find a member with this email address.") })
+            foreach (var (email, title, message) in new[] { ("niamh.byrne", "ElvaDex", Constants.MESSAGE_WRONG_EMAIL), ("nobody@example.com", "Failed", "We could not find a member with this email address.") })
             {
                 Run("tap tv_forgot", "dialog type " + email, "dialog Ok");
                 Assert.Equal(message, Dialog);
+                Assert.Equal(title, Device.OpenDialogs.Single().Title);
                 Run("dialog OK");
             }
             Run("network off", "tap tv_forgot", "dialog type " + Niamh, "dialog Ok");
@@ -225,22 +226,13 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
-        public void ACardIsRefusedWhenASegmentIsEmptyUnknownTakenOrOffline()
+        public void ARefusedCardKeepsTheExpiredMemberWhereBackReturnsToLogin()
         {
+            // The card checks themselves are those of sign-up step 1 (SignupJobTests).
             LogIn(Eoin, "dodder51");
-            Run("type et_card4 ", "tap ll_continue");
-            Assert.Equal(Constants.MESSAGE_WRONG_CARDNUMBER, Dialog);
-            Run("dialog OK");
-            foreach (var (card, message) in new[] { ("999000009", "We do not recognise this card number. Please check it and try again."), ("310005001", "This card is already registered to another member.") })
-            {
-                TypeCard(card);
-                Run("tap ll_continue");
-                Assert.Equal(message, Dialog);
-                Run("dialog OK");
-            }
-            TypeCard("350005102");
-            Run("network off", "tap ll_continue");
-            Assert.Equal(Constants.MESSAGE_OFFLINE, Dialog);
+            TypeCard("310005001");
+            Run("tap ll_continue");
+            Assert.Equal("This card is already registered to a member.", Dialog);
             Run("dialog OK", "back");
             Assert.Equal(new[] { "LoginActivity" }, Activities);
             Assert.Equal("350005101", Member(Eoin).Member.CardNumber);

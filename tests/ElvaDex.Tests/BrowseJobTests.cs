@@ -44,6 +44,7 @@ namespace ElvaDex.Tests
         [Fact]
         public void HomeShowsTheDashboardAroundTheDeviceAndPullToRefreshReloadsIt()
         {
+            var hour = DateTime.Now.Hour;
             Home();
             Assert.Contains("pi_main_featured PageIndicator ●○○○", Device.Screen());
             Assert.Equal(new[] { "10% off laptops online", "15% off pet food", "2-for-1 cinema tickets", "Two nights for the price of one", "10% off laptops online", "15% off pet food" },
@@ -54,7 +55,6 @@ namespace ElvaDex.Tests
             Assert.Equal(new[] { "Half-price surf lesson", "Free wetsuit hire for a week", "20% off board games", "3 for 2 on jigsaw puzzles" },
                 Titles("grid_main_suggested_offers", "tv_offers_cell_title"));
             Assert.Equal(new[] { "Two nights for the price of one", "15% off full-price clothing" }, Titles("grid_main_favourites", "tv_offers_cell_title"));
-            var hour = DateTime.Now.Hour;
             var band = hour >= 6 && hour < 12 ? "this morning" : hour >= 17 ? "this evening" : "today";
             Assert.Equal("What are you looking for " + band + " Aoife?", Device.FindView<Android.Widget.EditText>("ev_offers_search_bar").Hint);
             Assert.True(Shown("lv_main_notification"));
@@ -181,7 +181,7 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
-        public void MapShowsAMarkerPerOfferAndItsCalloutTogglesAndOpensTheOffer()
+        public void MapShowsAMarkerPerOfferAndItsCalloutOpensTheOffer()
         {
             Home();
             Run("tap bt_main_see_all_near_offers", "tap tvListViewMode");
@@ -189,11 +189,8 @@ namespace ElvaDex.Tests
             Assert.Contains("mapView MapView camera=(53.275,-9.05) zoom=14", screen);
             Assert.Equal(6, Regex.Matches(screen, "marker #\\d").Count);
 
-            Run("marker 2");
+            Run("marker 2");   // the callout's favourite toggle: FavouriteJobTests
             Assert.Equal("20% off board games", Device.TextOf("tvTitle"));
-            Run("tap lvFavourite");
-            Assert.Contains("ivFavourite ImageView img=btn_favourite", Device.Screen());
-            Assert.Contains(Aoife.Favourites, x => x.OfferId == 72 && x.LocationId == 72);
 
             Run("tap calloutView");
             Assert.Equal("OfferDetailActivity", Activity);

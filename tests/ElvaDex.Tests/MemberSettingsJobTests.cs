@@ -211,18 +211,11 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
-        public void YourAccountChecksInOrderThenTheNetworkThenTheServersAnswer()
+        public void YourAccountChecksTheNetworkThenTheServersAnswer()
         {
             ToHome();
             Menu("side_menu_profile");
-            Run("type evFirstName  ", "type evSurname  ", "type evEmail  ");
-            Assert.Equal(Constants.MESSAGE_EMPTY_FIRSTNAME, Alert("tap lvActionButton"));
-            Run("type evFirstName Aoife");
-            Assert.Equal(Constants.MESSAGE_EMPTY_SURNAME, Alert("tap lvActionButton"));
-            Run("type evSurname Kelly");
-            Assert.Equal(Constants.MESSAGE_EMPTY_EMAIL, Alert("tap lvActionButton"));
-            Run("type evEmail aoife.kelly@");
-            Assert.Equal(Constants.MESSAGE_WRONG_EMAIL, Alert("tap lvActionButton"));
+            // The field checks before these are the sign-up form's (SignupJobTests).
             Run("type evEmail " + Ben, "network off");
             Assert.Equal(Constants.MESSAGE_OFFLINE, Alert("tap lvActionButton"));
             Run("network on");

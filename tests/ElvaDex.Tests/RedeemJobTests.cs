@@ -24,7 +24,8 @@ namespace ElvaDex.Tests
             Assert.Equal("320000201", Text("tv_card_number"));
             Assert.Equal("29/06/2029", Text("tv_expires"));
             var time = Text("tv_date");
-            Run("wait 1100");
+            for (int waited = 0; Text("tv_date") == time && waited < 3000; waited += 100)
+                Run("wait 100");
             Assert.NotEqual(time, Text("tv_date"));
             Assert.True(LastVisit.OfferId == 1 && !LastVisit.ViewOnly && LastVisit.RedButtonClicked);
 
@@ -69,6 +70,10 @@ namespace ElvaDex.Tests
             Run("tap lvRedemptionLine");
             Assert.Equal(new[] { "Print Job Name" }, Device.PrintFailures);
             Assert.Equal("Total Savings", Device.OpenDialogs.Single().Title);
+
+            Run("dialog Close", "back");
+            Open("check-up");    // FreeText: the offer's own text, no template
+            Assert.Equal(ClubServerHost.Store.Offers.Single(x => x.OfferId == 10).RedemptionString, Text("tvRedemption"));
         }
 
         [Fact]

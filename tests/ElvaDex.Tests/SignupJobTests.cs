@@ -67,7 +67,7 @@ namespace ElvaDex.Tests
             Assert.Equal("We do not recognise this card number. Please check it and try again.", Answer());
             TypeCard("310000101");
             Run("tap ll_continue");
-            Assert.Equal("This card is already registered to another member.", Answer());
+            Assert.Equal("This card is already registered to a member.", Answer());
             TypeCard("310000199");
             Run("tap ll_continue");
             Assert.Equal("This card expired on 31/12/2023.", Answer());
@@ -229,7 +229,7 @@ namespace ElvaDex.Tests
             Run("tap lvGetStarted", "tap lv_main_title_menu", "tap side_menu_profile", "tap lvConfigureCard");
             TypeCard("320000201");
             Run("tap ll_continue");
-            Assert.Equal("This card is already registered to another member.", Answer());
+            Assert.Equal("This card is already registered to a member.", Answer());
             Assert.Equal("ValidateCardActivity", Activity);
             Run("back");
 

@@ -713,7 +713,8 @@ namespace ElvaDex.Droid
             {
                 // validate card
                 tvCardNumber.Text           = data.GetStringExtra(ValidateCardActivity.INTENT_CARD_NUMBER);
-                ExpiryDate                  = new DateTime(data.GetLongExtra(ValidateCardActivity.INTENT_CARD_EXPIRY, 0));
+                var cardExpiry              = data.GetLongExtra(ValidateCardActivity.INTENT_CARD_EXPIRY, 0);
+                ExpiryDate                  = new DateTime(cardExpiry);
                 tvCardExpiry.Text           = ExpiryDate.Value.ToString("MM / yyyy");
             }
             else if (requestCode == REQUEST_RESET_PASSWORD && resultCode == (int)Android.App.Result.Ok)

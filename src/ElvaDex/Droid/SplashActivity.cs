@@ -38,7 +38,8 @@ namespace ElvaDex.Droid
             }
 
             // Logout clears PREF_ALREADY_LAUNCHED, so the flag and a saved email mean the member is
-            // still logged in. A failed silent login clears the email and falls to Welcome.
+            // still logged in. A failed silent login falls to Welcome (Login clears the email unless
+            // the device is offline).
             if (PrefManager.ReadPrefBoolean(Constants.PREF_ALREADY_LAUNCHED) && !string.IsNullOrEmpty(AppSetting.Email))
             {
                 bool success = await ElvaDexManager.Login(AppSetting.Email, AppSetting.Password, false);

@@ -89,7 +89,7 @@ namespace ElvaDex.Droid
 
         /// <summary>
         /// Leaves without a result, so the account form keeps its card; after an expired login
-        /// this returns to the login screen.
+        /// this returns to the login screen (started by the launcher, nothing is underneath).
         /// </summary>
         public override void OnBackPressed()
         {
