@@ -11,38 +11,25 @@ using AndroidStandIn;
 
 namespace Android.App
 {
-    public enum Result { Canceled = 0, Ok = -1, FirstUser = 1 }
+    public enum Result { Canceled = 0, Ok = -1 }
 
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ActivityAttribute : Attribute
     {
-        public string Label { get; set; }
-        public string Icon { get; set; }
         public string Theme { get; set; }
-        public string Name { get; set; }
         public bool MainLauncher { get; set; }
-        public bool NoHistory { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
         public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public string Name { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-    }
+    public sealed class ApplicationAttribute : Attribute { }
 
     public class ContextThemeWrapper : ContextWrapper { }
 
     public class Application : ContextWrapper
     {
-        public Application() { }
         public Application(IntPtr handle, JniHandleOwnership transfer) { }
 
         /// <summary>The application context of the running device.</summary>
@@ -50,7 +37,6 @@ namespace Android.App
 
         public virtual void OnCreate() { }
         public virtual void OnTerminate() { }
-        public virtual void OnLowMemory() { }
     }
 
     internal enum LifeState { None, Created, Started, Resumed, Stopped, Destroyed }
@@ -59,7 +45,6 @@ namespace Android.App
     {
         internal LifeState State;
         internal bool Finishing;
-        internal bool NoHistory;
         internal Activity ResultTo;
         internal int RequestCode = -1;
         internal Result ResultCode = Result.Canceled;
@@ -73,8 +58,6 @@ namespace Android.App
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
         public FragmentManager FragmentManager => platformFragments ?? (platformFragments = new FragmentManager { Owner = this });
         public View CurrentFocus => Window?.CurrentFocus;
-        public bool IsFinishing => Finishing;
-        public Application Application => Device.Current.App;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -92,12 +75,6 @@ namespace Android.App
         {
             Decor.RemoveAllViews();
             LayoutInflater.From(this).Inflate(layoutResID, Decor, true);
-        }
-
-        public void SetContentView(View view)
-        {
-            Decor.RemoveAllViews();
-            Decor.AddView(view, new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
         }
 
         public View FindViewById(int id) => Decor.FindViewById(id);
@@ -182,8 +159,6 @@ namespace Android.App
             Dialog = OnCreateDialog(null);
             Dialog.Show();
         }
-
-        public void Dismiss() => Dialog?.Dismiss();
     }
 
     public class Dialog : Java.Lang.Object
@@ -191,19 +166,15 @@ namespace Android.App
         internal readonly DeviceDialog Model = new DeviceDialog();
 
         public Dialog(Context context) { Model.Owner = context as Activity; }
-        public bool IsShowing => Device.Current.Dialogs.Contains(Model);
-        public void SetTitle(string title) { Model.Title = title; }
         public virtual void Show() => Device.Current.ShowDialog(Model);
-        public void Dismiss() => Device.Current.CloseDialog(Model);
-        public void Cancel() => Dismiss();
     }
 
     public class AlertDialog : Dialog
     {
         public AlertDialog(Context context) : base(context) { }
 
-        internal void AddButton(string text, int which, EventHandler<DialogClickEventArgs> handler)
-            => Model.AddButton(text, () => handler?.Invoke(this, new DialogClickEventArgs(which)));
+        internal void AddButton(string text, EventHandler<DialogClickEventArgs> handler)
+            => Model.AddButton(text, () => handler?.Invoke(this, new DialogClickEventArgs()));
 
         public class Builder : Java.Lang.Object
         {
@@ -212,11 +183,8 @@ namespace Android.App
             public Builder SetTitle(string title) { dialog.Model.Title = title; return this; }
             public Builder SetMessage(string message) { dialog.Model.Message = message; return this; }
             public Builder SetView(View view) { dialog.Model.Content = view; return this; }
-            public Builder SetCancelable(bool cancelable) { dialog.Model.Cancelable = cancelable; return this; }
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -1, handler); return this; }
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -2, handler); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, -3, handler); return this; }
-            public AlertDialog Create() => dialog;
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, handler); return this; }
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { dialog.AddButton(text, handler); return this; }
             public AlertDialog Show() { dialog.Show(); return dialog; }
         }
     }
@@ -230,14 +198,12 @@ namespace Android.App
         {
             Model.Title = "Pick a date (yyyy-MM-dd)";
             picker = new DatePicker(context);
-            picker.UpdateDate(year, monthOfYear, dayOfMonth);
             var input = new EditText(context) { Text = new DateTime(year, monthOfYear + 1, dayOfMonth).ToString("yyyy-MM-dd") };
             Model.Content = input;
             Model.AddButton("Cancel", null);
             Model.AddButton("OK", () =>
             {
                 if (!DateTime.TryParse(input.Text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out var d)) return;
-                picker.UpdateDate(d.Year, d.Month - 1, d.Day);
                 listener?.OnDateSet(picker, d.Year, d.Month - 1, d.Day);
             });
         }
@@ -251,17 +217,16 @@ namespace Android.App
 
 namespace Android.Content.PM
 {
-    [Flags] public enum PackageInfoFlags { Activities = 1 }
+    [Flags] public enum PackageInfoFlags { }
 
     public class PackageInfo : Java.Lang.Object
     {
-        public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
     }
 
     public class PackageManager : Java.Lang.Object
     {
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
-            => new PackageInfo { PackageName = packageName, VersionName = Device.Current.Res.VersionName };
+            => new PackageInfo { VersionName = Device.Current.Res.VersionName };
     }
 }

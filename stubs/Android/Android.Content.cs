@@ -16,21 +16,15 @@ namespace Android.Content
         public const string PrintService = "print";
         public const string LocationService = "location";
         public const string InputMethodService = "input_method";
-        public const string LayoutInflaterService = "layout_inflater";
-        public const string WindowService = "window";
 
         public virtual Res.Resources Resources => Device.Current.Resources;
-        public virtual Res.AssetManager Assets => Device.Current.Assets;
         public virtual Context ApplicationContext => (Context)Device.Current.App ?? this;
-        public virtual Java.Lang.Object GetSystemService(string name) => Device.Current.GetSystemService(name, this);
+        public virtual Java.Lang.Object GetSystemService(string name) => Device.Current.GetSystemService(name);
         public virtual void StartActivity(Intent intent) => Device.Current.StartActivity(this, intent, -1);
         public virtual void StartActivity(System.Type type) => StartActivity(new Intent(this, type));
         public virtual string PackageName => Device.Current.Res.Package;
         public virtual Android.Content.PM.PackageManager PackageManager => new Android.Content.PM.PackageManager();
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Device.Current.Prefs(name);
     }
-
-    public enum FileCreationMode { Private = 0 }
 
     public class ContextWrapper : Context { }
 
@@ -39,9 +33,7 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
         public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
@@ -60,22 +52,18 @@ namespace Android.Content
         public System.Type Component { get; private set; }
 
         public Intent SetType(string type) { Type = type; return this; }
-        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public Intent PutExtra(string name, string value) => Put(name, value);
         public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, long value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
         Intent Put(string name, object value) { Extras[name] = value; return this; }
 
         public bool HasExtra(string name) => Extras.ContainsKey(name);
         public string GetStringExtra(string name) => Get<string>(name, null);
-        public string[] GetStringArrayExtra(string name) => Get<string[]>(name, null);
         public int GetIntExtra(string name, int defaultValue) => Get(name, defaultValue);
         public long GetLongExtra(string name, long defaultValue) => Get(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => Get(name, defaultValue);
 
         // Like Android, an extra of another type reads as the default.
         T Get<T>(string name, T def) => Extras.TryGetValue(name, out var v) && v is T t ? t : def;
@@ -91,16 +79,11 @@ namespace Android.Content
         }
     }
 
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(int which) { Which = which; }
-        public int Which { get; }
-    }
+    public class DialogClickEventArgs : EventArgs { }
 
     public interface ISharedPreferences
     {
         ISharedPreferencesEditor Edit();
-        bool Contains(string key);
         string GetString(string key, string defValue);
         bool GetBoolean(string key, bool defValue);
         int GetInt(string key, int defValue);
@@ -115,10 +98,7 @@ namespace Android.Content
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
         void Apply();
-        bool Commit();
     }
 
     /// <summary>One preferences file, kept in memory and written back as Android's XML map on Apply/Commit.</summary>
@@ -156,7 +136,6 @@ namespace Android.Content
             }
         }
 
-        public bool Contains(string key) { lock (gate) return map.ContainsKey(key); }
         public string GetString(string key, string defValue) => Get(key, defValue);
         public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
         public int GetInt(string key, int defValue) => Get(key, defValue);
@@ -164,11 +143,10 @@ namespace Android.Content
         public float GetFloat(string key, float defValue) => Get(key, defValue);
         public ISharedPreferencesEditor Edit() => new Editor(this);
 
-        void Write(Dictionary<string, object> changes, bool clear)
+        void Write(Dictionary<string, object> changes)
         {
             lock (gate)
             {
-                if (clear) map.Clear();
                 foreach (var c in changes)
                     if (c.Value == null) map.Remove(c.Key); else map[c.Key] = c.Value;
                 var root = new XElement("map", map.Select(p => p.Value is string s
@@ -184,7 +162,6 @@ namespace Android.Content
         {
             readonly SharedPreferences prefs;
             readonly Dictionary<string, object> changes = new Dictionary<string, object>();
-            bool clear;
             public Editor(SharedPreferences prefs) { this.prefs = prefs; }
             ISharedPreferencesEditor Put(string key, object value) { changes[key] = value; return this; }
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
@@ -192,18 +169,14 @@ namespace Android.Content
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
             public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
             public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-            public ISharedPreferencesEditor Clear() { clear = true; return this; }
-            public void Apply() => prefs.Write(changes, clear);
-            public bool Commit() { Apply(); return true; }
+            public void Apply() => prefs.Write(changes);
         }
     }
 
     public class ClipData : Java.Lang.Object
     {
-        public string Label { get; private set; }
         public string Text { get; private set; }
-        public static ClipData NewPlainText(string label, string text) => new ClipData { Label = label, Text = text };
+        public static ClipData NewPlainText(string label, string text) => new ClipData { Text = text };
     }
 
     public class ClipboardManager : Java.Lang.Object
@@ -213,16 +186,15 @@ namespace Android.Content
             get => Device.Current.Clip;
             set => Device.Current.Clip = value;
         }
-        public bool HasPrimaryClip => PrimaryClip != null;
     }
 }
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1 }
+    public enum ScreenOrientation { Portrait = 1 }
 
     [Flags]
-    public enum ConfigChanges { Keyboard = 0x10, KeyboardHidden = 0x20, Locale = 0x4, Orientation = 0x80, ScreenLayout = 0x100, ScreenSize = 0x400 }
+    public enum ConfigChanges { KeyboardHidden = 0x20, Locale = 0x4, Orientation = 0x80, ScreenSize = 0x400 }
 }
 
 namespace Android.Content.Res
@@ -236,19 +208,6 @@ namespace Android.Content.Res
             => defPackage == "android" && defType == "dimen" && name == "status_bar_height" ? StatusBarHeightId : Device.Current.Res.Id(defType, name);
 
         public int GetDimensionPixelSize(int id) => id == StatusBarHeightId ? 72 : 0;
-        public int GetColor(int id) => Device.Current.Res.Color(id);
-        public string GetString(int id) => Device.Current.Res.String(id);
-    }
-
-    /// <summary>Opens the app's Assets/ files as shipped beside the app assembly.</summary>
-    public class AssetManager : Java.Lang.Object
-    {
-        public Stream Open(string fileName) => File.OpenRead(Device.Current.Res.AssetPath(fileName));
-        public string[] List(string path)
-        {
-            var dir = Device.Current.Res.AssetPath(path);
-            return Directory.Exists(dir) ? Directory.GetFileSystemEntries(dir).Select(Path.GetFileName).ToArray() : new string[0];
-        }
     }
 }
 

@@ -1,6 +1,5 @@
 // Stand-in of Android for this app: Android.OS, Android.Runtime, Android.Util, Android.Graphics, Android.Text, Android.Animation.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -10,7 +9,7 @@ using Java.Lang;
 
 namespace Android.Runtime
 {
-    public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2 }
+    public enum JniHandleOwnership { DoNotTransfer = 0 }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Property)]
     public sealed class GeneratedEnumAttribute : Attribute { }
@@ -21,7 +20,7 @@ namespace Android.OS
     public class Bundle : Java.Lang.Object { }
     public class PersistableBundle : Java.Lang.Object { }
 
-    public enum BuildVersionCodes { Lollipop = 21, M = 23, N = 24, O = 26, P = 28 }
+    public enum BuildVersionCodes { P = 28 }
 
     public static class Build
     {
@@ -33,8 +32,7 @@ namespace Android.OS
 
     public class CancellationSignal : Java.Lang.Object
     {
-        public bool IsCanceled { get; private set; }
-        public void Cancel() { IsCanceled = true; }
+        public bool IsCanceled { get; }
     }
 
     public class ParcelFileDescriptor : Java.Lang.Object
@@ -42,42 +40,15 @@ namespace Android.OS
         internal ParcelFileDescriptor(string path) { FileDescriptor = new Java.IO.FileDescriptor { FilePath = path }; }
         public Java.IO.FileDescriptor FileDescriptor { get; }
     }
-
-    public class Looper : Java.Lang.Object
-    {
-        static readonly Looper main = new Looper();
-        public static Looper MainLooper => main;
-        public static Looper MyLooper() => main;
-    }
-
-    /// <summary>Posts to the device's UI thread; a runnable is its own token for RemoveCallbacks.</summary>
-    public class Handler : Java.Lang.Object
-    {
-        public Handler() { }
-        public Handler(Looper looper) { }
-        public bool Post(Action action) { Device.Current.Loop.Post(action, 0, token: action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Device.Current.Loop.Post(action, delayMillis, token: action); return true; }
-        public void RemoveCallbacks(Action action) => Device.Current.Loop.Remove(action);
-    }
 }
 
 namespace Android.Util
 {
-    public interface IAttributeSet
-    {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
-        string GetAttributeValue(string namespaceUri, string name);
-    }
+    public interface IAttributeSet { }
 
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density = 3f;
-        public float ScaledDensity = 3f;
-        public int DensityDpi = 480;
-        public int WidthPixels = 1080;
-        public int HeightPixels = 1920;
     }
 }
 
@@ -87,18 +58,11 @@ namespace Android.Graphics
     {
         readonly int argb;
         public Color(int argb) { this.argb = argb; }
-        public byte A => (byte)(argb >> 24);
-        public byte R => (byte)(argb >> 16);
-        public byte G => (byte)(argb >> 8);
-        public byte B => (byte)argb;
-        public int ToArgb() => argb;
         public static Color Argb(int a, int r, int g, int b) => new Color((a << 24) | (r << 16) | (g << 8) | b);
-        public static Color Rgb(int r, int g, int b) => Argb(255, r, g, b);
         public static Color White => new Color(-1);
         public static Color Black => new Color(unchecked((int)0xFF000000));
         public static Color Transparent => new Color(0);
         public static implicit operator int(Color c) => c.argb;
-        public override string ToString() => "#" + ((uint)argb).ToString("X8");
     }
 
     public class Point : Java.Lang.Object
@@ -109,26 +73,18 @@ namespace Android.Graphics
         public Point(int x, int y) { X = x; Y = y; }
     }
 
-    [Flags] public enum PaintFlags { UnderlineText = 8, StrikeThruText = 16 }
-    public enum TypefaceStyle { Normal = 0, Bold = 1, Italic = 2, BoldItalic = 3 }
+    [Flags] public enum PaintFlags { UnderlineText = 8 }
+    public enum TypefaceStyle { Normal = 0 }
 
     public class Typeface : Java.Lang.Object
     {
-        internal string Name;
-        public static Typeface Default { get; } = new Typeface { Name = "default" };
-        public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface { Name = familyName };
-        public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path) => new Typeface { Name = path };
+        public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface();
     }
 }
 
 namespace Android.Graphics.Drawables
 {
-    /// <summary>A drawable is only its resource name here.</summary>
-    public class Drawable : Java.Lang.Object
-    {
-        internal string Name;
-        public override string ToString() => Name;
-    }
+    public class Drawable : Java.Lang.Object { }
 }
 
 namespace Android.Text
@@ -136,13 +92,10 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0, ClassText = 1, ClassNumber = 2, ClassPhone = 3, ClassDatetime = 4,
-        TextVariationEmailAddress = 0x20, TextVariationPassword = 0x80, TextVariationVisiblePassword = 0x90,
-        TextVariationWebPassword = 0xe0, NumberVariationPassword = 0x10, TextFlagMultiLine = 0x20000, TextFlagCapWords = 0x2000
+        ClassText = 1, TextVariationEmailAddress = 0x20, TextVariationPassword = 0x80
     }
 
     public interface ISpanned : ICharSequence { }
-    public interface IEditable : ISpanned { }
     public interface IInputFilter { }
 
     public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
@@ -151,33 +104,20 @@ namespace Android.Text
         public int Max { get; }
     }
 
-    public class SpannableStringBuilder : Java.Lang.Object, IEditable
+    public class SpannableStringBuilder : Java.Lang.Object, ISpanned
     {
         readonly StringBuilder sb;
-        public SpannableStringBuilder() { sb = new StringBuilder(); }
         public SpannableStringBuilder(string text) { sb = new StringBuilder(text ?? ""); }
         public SpannableStringBuilder(ICharSequence text) : this(text?.ToString()) { }
         public int Length() => sb.Length;
         public char CharAt(int index) => sb[index];
         public SpannableStringBuilder Delete(int start, int end) { sb.Remove(start, end - start); return this; }
-        public SpannableStringBuilder Append(string text) { sb.Append(text); return this; }
         public override string ToString() => sb.ToString();
     }
 
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) { Text = text; Start = start; BeforeCount = before; AfterCount = after; }
-        public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
-    }
+    public class TextChangedEventArgs : EventArgs { }
 
-    public class AfterTextChangedEventArgs : EventArgs
-    {
-        public AfterTextChangedEventArgs(IEditable editable) { Editable = editable; }
-        public IEditable Editable { get; }
-    }
+    public class AfterTextChangedEventArgs : EventArgs { }
 
     /// <summary>Turns HTML into the plain text a TextView would show: tags dropped, breaks kept, entities decoded.</summary>
     public static class Html
@@ -217,7 +157,6 @@ namespace Android.Animation
         bool running;
 
         public static ValueAnimator OfInt(params int[] values) => new ValueAnimator { values = values.Cast<object>().ToArray() };
-        public static ValueAnimator OfFloat(params float[] values) => new ValueAnimator { values = values.Cast<object>().ToArray() };
         public object AnimatedValue { get; private set; }
         public ValueAnimator SetDuration(long ms) { duration = ms; return this; }
         public event EventHandler<AnimatorUpdateEventArgs> Update;
@@ -235,8 +174,6 @@ namespace Android.Animation
                 RaiseEnd();
             }, duration);
         }
-
-        public void Cancel() { running = false; }
 
         void Frame(object v) { AnimatedValue = v; Update?.Invoke(this, new AnimatorUpdateEventArgs(this)); }
 

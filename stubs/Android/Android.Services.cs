@@ -14,20 +14,17 @@ namespace Android.Net
     public abstract class Uri : Java.Lang.Object
     {
         public static Uri Parse(string uriString) => new StringUri(uriString ?? throw new ArgumentNullException(nameof(uriString)));
-        public abstract string Scheme { get; }
 
         sealed class StringUri : Uri
         {
             readonly string s;
             public StringUri(string s) { this.s = s; }
-            public override string Scheme => s.Contains(':') ? s.Substring(0, s.IndexOf(':')) : null;
             public override string ToString() => s;
         }
     }
 
     public class NetworkInfo : Java.Lang.Object
     {
-        public bool IsConnected => true;
         public bool IsConnectedOrConnecting => true;
     }
 
@@ -47,7 +44,7 @@ namespace Android.Print
 {
     public class PrintAttributes : Java.Lang.Object { }
     public class PrintJob : Java.Lang.Object { }
-    public enum PrintContentType { Unknown = -1, Document = 0, Photo = 1 }
+    public enum PrintContentType { Document = 0 }
 
     public class PageRange : Java.Lang.Object
     {
@@ -56,14 +53,11 @@ namespace Android.Print
 
     public class PrintDocumentInfo : Java.Lang.Object
     {
-        public string Name { get; private set; }
-
         public class Builder : Java.Lang.Object
         {
             readonly PrintDocumentInfo info;
-            public Builder(string name) { info = new PrintDocumentInfo { Name = name }; }
+            public Builder(string name) { info = new PrintDocumentInfo(); }
             public Builder SetContentType(PrintContentType type) => this;
-            public Builder SetPageCount(int count) => this;
             public PrintDocumentInfo Build() => info;
         }
     }
@@ -79,7 +73,6 @@ namespace Android.Print
         {
             internal Action<bool> Done;
             public virtual void OnLayoutFinished(PrintDocumentInfo info, bool changed) => Done(true);
-            public virtual void OnLayoutFailed(string error) => Done(false);
             public virtual void OnLayoutCancelled() => Done(false);
         }
 
@@ -87,8 +80,6 @@ namespace Android.Print
         {
             internal Action<bool> Done;
             public virtual void OnWriteFinished(PageRange[] pages) => Done(true);
-            public virtual void OnWriteFailed(string error) => Done(false);
-            public virtual void OnWriteCancelled() => Done(false);
         }
     }
 
@@ -120,7 +111,7 @@ namespace Android.Print
 
 namespace Android.Locations
 {
-    public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
+    public enum Availability { }
 
     public class Location : Java.Lang.Object
     {
@@ -128,7 +119,6 @@ namespace Android.Locations
         public string Provider { get; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
-        public float Accuracy { get; set; } = 10;
     }
 
     public interface ILocationListener
@@ -143,30 +133,20 @@ namespace Android.Locations
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
-        public const string NetworkProvider = "network";
 
-        public bool IsProviderEnabled(string provider) => true;
-        public Location GetLastKnownLocation(string provider) => Device.Current.LastLocation(provider);
+        public Location GetLastKnownLocation(string provider) => Device.Current.LastLocation();
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
-            => Device.Current.AddLocationListener(provider, listener);
-        public void RemoveUpdates(ILocationListener listener) => Device.Current.RemoveLocationListener(listener);
+            => Device.Current.AddLocationListener(listener);
     }
 
     public class Address : Java.Lang.Object
     {
-        internal string Line;
         public double Latitude { get; internal set; }
         public double Longitude { get; internal set; }
         public bool HasLatitude => true;
         public bool HasLongitude => true;
         public string Locality { get; internal set; }
-        public string AdminArea { get; internal set; }
-        public string CountryName { get; internal set; }
-        public string CountryCode { get; internal set; }
         public string PostalCode { get; internal set; }
-        public string FeatureName => Locality;
-        public int MaxAddressLineIndex => 0;
-        public string GetAddressLine(int index) => index == 0 ? Line : null;
     }
 
     /// <summary>Resolves names and postcodes against the place list shipped in stubs/Android/places.txt.</summary>
@@ -175,7 +155,6 @@ namespace Android.Locations
         static List<Address> places;
 
         public Geocoder(Context context) { }
-        public static bool IsPresent => true;
 
         static List<Address> Places()
         {
@@ -183,10 +162,9 @@ namespace Android.Locations
             var file = Path.Combine(Path.GetDirectoryName(typeof(Geocoder).Assembly.Location), "places.txt");
             return places = File.ReadAllLines(file).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).Select(l => l.Split('|')).Select(p => new Address
             {
-                Locality = p[0], AdminArea = p[1], CountryName = p[2], CountryCode = p[3], PostalCode = p[4],
+                Locality = p[0], PostalCode = p[4],
                 Latitude = double.Parse(p[5], System.Globalization.CultureInfo.InvariantCulture),
                 Longitude = double.Parse(p[6], System.Globalization.CultureInfo.InvariantCulture),
-                Line = p[0] + ", " + p[1] + ", " + p[2],
             }).ToList();
         }
 
@@ -200,12 +178,7 @@ namespace Android.Locations
                 .Take(maxResults).ToList();
         }
 
-        public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults)
-            => Places().Select(p => (p, d: Math.Pow(p.Latitude - latitude, 2) + Math.Pow((p.Longitude - longitude) * Math.Cos(latitude * Math.PI / 180), 2)))
-                .Where(x => x.d < 1).OrderBy(x => x.d).Take(maxResults).Select(x => x.p).ToList();
-
         public Task<IList<Address>> GetFromLocationNameAsync(string locationName, int maxResults) => Task.Run(() => GetFromLocationName(locationName, maxResults));
-        public Task<IList<Address>> GetFromLocationAsync(double latitude, double longitude, int maxResults) => Task.Run(() => GetFromLocation(latitude, longitude, maxResults));
     }
 }
 

@@ -10,17 +10,17 @@ using AndroidStandIn;
 namespace Android.Views
 {
     public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Mask = 255 }
-    public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+    public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Mask = 255 }
+    public enum MeasureSpecMode { Unspecified = 0, AtMost = -2147483648 }
 
     [Flags]
-    public enum GravityFlags { NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80 }
+    public enum GravityFlags { Center = 17, Bottom = 80 }
 
     [Flags]
-    public enum SoftInput { StateUnspecified = 0, StateHidden = 2, StateAlwaysHidden = 3, AdjustResize = 16, AdjustPan = 32 }
+    public enum SoftInput { StateHidden = 2, StateAlwaysHidden = 3, AdjustPan = 32 }
 
     [Flags]
-    public enum WindowManagerFlags { DrawsSystemBarBackgrounds = unchecked((int)0x80000000), TranslucentStatus = 0x4000000 }
+    public enum WindowManagerFlags { DrawsSystemBarBackgrounds = unchecked((int)0x80000000) }
 
     public class InflateException : Java.Lang.RuntimeException { public InflateException(string message) : base(message) { } }
 
@@ -53,7 +53,6 @@ namespace Android.Views
             Attrs = attrs as AttrSet;
             if (Attrs != null) ReadAttributes(Attrs);
         }
-        public View(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs) { }
 
         /// <summary>Reads the few layout attributes the stand-in keeps (see CONTRACT.md); subclasses add theirs.</summary>
         internal virtual void ReadAttributes(AttrSet a)
@@ -62,7 +61,6 @@ namespace Android.Views
             var v = a["visibility"];
             visibility = v == "gone" ? ViewStates.Gone : v == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
             enabled = a["enabled"] != "false";
-            BackgroundName = a.DrawableName("background");
         }
 
         public Context Context { get; }
@@ -70,14 +68,11 @@ namespace Android.Views
         public object Tag { get; set; }
         public ViewGroup Parent => parent;
         public float Alpha { get; set; } = 1;
-        public float TranslationX { get; set; }
-        public float TranslationY { get; set; }
         public bool Clickable { get; set; }
         public bool Focusable { get; set; }
         public bool VerticalScrollBarEnabled { get; set; } = true;
         public int Width { get; internal set; }
         public int Height { get; internal set; }
-        public int MeasuredWidth { get; internal set; }
         public int MeasuredHeight { get; internal set; }
         public Android.OS.IBinder WindowToken => IsAttachedToWindow ? WindowBinder.Instance : null;
 
@@ -121,7 +116,6 @@ namespace Android.Views
         }
 
         public bool Post(Action action) { Device.Current.Loop.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { Device.Current.Loop.Post(action, delayMillis); return true; }
 
         public void SetBackgroundColor(Color color) { }
         public void SetBackgroundResource(int resid) { BackgroundName = Device.Current.Res.Name(resid); Changed(); }
@@ -148,7 +142,6 @@ namespace Android.Views
             Device.Current.Focused = this;
             return true;
         }
-        public void ClearFocus() { if (IsFocused) Device.Current.Focused = null; }
 
         public View FindViewById(int id) => Find(id);
         public T FindViewById<T>(int id) where T : View => (T)Find(id);
@@ -186,9 +179,7 @@ namespace Android.Views
 
         public ViewGroup(Context context) : base(context) { }
         public ViewGroup(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 
-        public int ChildCount => children.Count;
         public View GetChildAt(int index) => index >= 0 && index < children.Count ? children[index] : null;
 
         public virtual void AddView(View child) => AddView(child, -1);
@@ -255,7 +246,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
             public LayoutParams(int width, int height) { Width = width; Height = height; }
             public int Width { get; set; }
@@ -269,7 +259,6 @@ namespace Android.Views
             public int TopMargin { get; set; }
             public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
-            public void SetMargins(int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
         }
     }
 
@@ -288,11 +277,9 @@ namespace Android.Views
         readonly List<IOnGlobalLayoutListener> layoutListeners = new List<IOnGlobalLayoutListener>();
         public event EventHandler ScrollChanged;
         public event EventHandler GlobalLayout;
-        public bool IsAlive => true;
 
         public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => layoutListeners.Add(listener);
         public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => layoutListeners.Remove(listener);
-        public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener listener) => layoutListeners.Remove(listener);
 
         internal void Merge(ViewTreeObserver other)
         {
@@ -314,21 +301,14 @@ namespace Android.Views
         }
     }
 
-    /// <summary>Applies the target values when started; the stand-in draws no frames.</summary>
+    /// <summary>Only asks for a layout when started; the stand-in draws no frames and keeps no translation.</summary>
     public class ViewPropertyAnimator : Java.Lang.Object
     {
         readonly View view;
-        float? translationY, alpha;
         internal ViewPropertyAnimator(View view) { this.view = view; }
-        public ViewPropertyAnimator TranslationY(float value) { translationY = value; return this; }
-        public ViewPropertyAnimator Alpha(float value) { alpha = value; return this; }
+        public ViewPropertyAnimator TranslationY(float value) => this;
         public ViewPropertyAnimator SetDuration(long duration) => this;
-        public void Start()
-        {
-            if (translationY.HasValue) view.TranslationY = translationY.Value;
-            if (alpha.HasValue) view.Alpha = alpha.Value;
-            view.RequestLayout();
-        }
+        public void Start() => view.RequestLayout();
     }
 
     public class Window : Java.Lang.Object
@@ -337,9 +317,7 @@ namespace Android.Views
         public View DecorView { get; }
         public View CurrentFocus => Device.Current.Focused?.Root() == DecorView ? Device.Current.Focused : null;
         public void AddFlags(WindowManagerFlags flags) { }
-        public void ClearFlags(WindowManagerFlags flags) { }
         public void SetStatusBarColor(Color color) { }
-        public void SetSoftInputMode(SoftInput mode) { }
     }
 
     public interface IWindowManager
@@ -360,9 +338,9 @@ namespace Android.OS
 
 namespace Android.Views.InputMethods
 {
-    public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7 }
-    [Flags] public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
-    [Flags] public enum ShowFlags { Implicit = 1, Forced = 2 }
+    public enum ImeAction { Unspecified = 0, Search = 3, Done = 6 }
+    [Flags] public enum HideSoftInputFlags { None = 0 }
+    [Flags] public enum ShowFlags { Implicit = 1 }
 
     /// <summary>Only remembers whether the soft keyboard is up; the screen shows it.</summary>
     public class InputMethodManager : Java.Lang.Object

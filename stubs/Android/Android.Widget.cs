@@ -12,8 +12,7 @@ using AndroidStandIn;
 
 namespace Android.Widget
 {
-    public enum Orientation { Horizontal = 0, Vertical = 1 }
-    public enum ToastLength { Short = 0, Long = 1 }
+    public enum ToastLength { Long = 1 }
 
     public class TextView : View
     {
@@ -22,19 +21,16 @@ namespace Android.Widget
 
         public TextView(Context context) : base(context) { }
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
 
         internal override void ReadAttributes(AttrSet a)
         {
             base.ReadAttributes(a);
-            text = a.Text("text") ?? "";
-            hint = a.Text("hint");
+            text = a["text"] ?? "";
+            hint = a["hint"];
             var input = a["inputType"] ?? "";
             if (input.Contains("Password")) InputType = InputTypes.ClassText | InputTypes.TextVariationPassword;
             var ime = a["imeOptions"] ?? "";
-            ImeOptions = ime.Contains("actionSearch") ? ImeAction.Search : ime.Contains("actionDone") ? ImeAction.Done
-                : ime.Contains("actionNext") ? ImeAction.Next : ime.Contains("actionGo") ? ImeAction.Go : ImeAction.Unspecified;
-            if (int.TryParse(a["maxLength"], out var max)) filters.Add(new InputFilterLengthFilter(max));
+            ImeOptions = ime.Contains("actionSearch") ? ImeAction.Search : ImeAction.Unspecified;
         }
 
         public string Text
@@ -45,11 +41,10 @@ namespace Android.Widget
                 var v = value ?? "";
                 foreach (var f in filters.OfType<InputFilterLengthFilter>())
                     if (v.Length > f.Max) v = v.Substring(0, f.Max);
-                int before = text.Length;
                 text = v;
                 Changed();
-                TextChanged?.Invoke(this, new TextChangedEventArgs(v, 0, before, v.Length));
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new SpannableStringBuilder(v)));
+                TextChanged?.Invoke(this, new TextChangedEventArgs());
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
 
@@ -65,8 +60,7 @@ namespace Android.Widget
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
         public void SetTextColor(Color color) { }
-        public void SetTypeface(Typeface tf) { Typeface = tf; }
-        public Typeface Typeface { get; private set; }
+        public void SetTypeface(Typeface tf) { }
         public void SetShadowLayer(float radius, float dx, float dy, Color color) { }
         public void SetHorizontallyScrolling(bool whether) { }
         public void SetMaxLines(int maxLines) { }
@@ -76,7 +70,7 @@ namespace Android.Widget
         internal void RaiseEditorAction()
         {
             var action = ImeOptions == ImeAction.Unspecified ? ImeAction.Done : ImeOptions;
-            var args = new EditorActionEventArgs(false, action, null);
+            var args = new EditorActionEventArgs(action);
             if (EditorAction != null) EditorAction(this, args);
         }
 
@@ -85,7 +79,7 @@ namespace Android.Widget
             get
             {
                 var variation = (int)InputType & 0xff0;
-                return variation == (int)InputTypes.TextVariationPassword || variation == (int)InputTypes.TextVariationWebPassword || variation == (int)InputTypes.NumberVariationPassword;
+                return variation == (int)InputTypes.TextVariationPassword;
             }
         }
 
@@ -103,14 +97,10 @@ namespace Android.Widget
 
         public class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e) { Handled = handled; ActionId = actionId; Event = e; }
-            public bool Handled { get; set; }
+            public EditorActionEventArgs(ImeAction actionId) { ActionId = actionId; }
             public ImeAction ActionId { get; }
-            public KeyEvent Event { get; }
         }
     }
-
-    public class KeyEvent : Java.Lang.Object { }
 
     public class EditText : TextView
     {
@@ -121,14 +111,12 @@ namespace Android.Widget
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { }
         public Button(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class CompoundButton : Button
     {
         bool isChecked;
-        public CompoundButton(Context context) : base(context) { }
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
         internal override void ReadAttributes(AttrSet a) { base.ReadAttributes(a); isChecked = a["checked"] == "true"; }
 
@@ -165,19 +153,15 @@ namespace Android.Widget
 
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context) { }
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context) { }
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        internal override void ReadAttributes(AttrSet a) { base.ReadAttributes(a); Image = a.DrawableName("src"); }
 
         internal string Image { get; set; }
         public void SetImageResource(int resId) { Image = Device.Current.Res.Name(resId); Changed(); }
-        public void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable) { Image = drawable?.Name; Changed(); }
         internal override string Describe()
         {
             var b = base.Describe();
@@ -185,22 +169,14 @@ namespace Android.Widget
         }
     }
 
-    public class ImageButton : ImageView
-    {
-        public ImageButton(Context context) : base(context) { }
-        public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
-    }
-
     public class ProgressBar : View
     {
         int progress, max = 100;
-        public ProgressBar(Context context) : base(context) { }
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         internal override void ReadAttributes(AttrSet a)
         {
             base.ReadAttributes(a);
             if (int.TryParse(a["max"], out var m)) max = m;
-            if (int.TryParse(a["progress"], out var p)) progress = p;
         }
 
         public int Max { get => max; set { max = value; if (progress > max) SetProgress(max, false); } }
@@ -221,22 +197,18 @@ namespace Android.Widget
 
     public abstract class AbsSeekBar : ProgressBar
     {
-        protected AbsSeekBar(Context context) : base(context) { }
         protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
     public class SeekBar : AbsSeekBar
     {
-        public SeekBar(Context context) : base(context) { }
         public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        internal override void OnProgress(bool fromUser) => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, Progress, fromUser));
+        internal override void OnProgress(bool fromUser) => ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(fromUser));
 
         public class ProgressChangedEventArgs : EventArgs
         {
-            public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser) { SeekBar = seekBar; Progress = progress; FromUser = fromUser; }
-            public SeekBar SeekBar { get; }
-            public int Progress { get; }
+            public ProgressChangedEventArgs(bool fromUser) { FromUser = fromUser; }
             public bool FromUser { get; }
         }
     }
@@ -244,26 +216,14 @@ namespace Android.Widget
     /// <summary>Five stars; the rating is kept as progress in halves.</summary>
     public class RatingBar : AbsSeekBar
     {
-        public RatingBar(Context context) : base(context) { Max = 10; }
-        public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            Max = 10;
-            if (float.TryParse(Attrs?["rating"], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var r)) Rating = r;
-        }
+        public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { Max = 10; }
 
-        public int NumStars => 5;
         public float Rating { get => Progress / 2f; set => SetProgress((int)Math.Round(value * 2), false); }
         public event EventHandler<RatingBarChangeEventArgs> RatingBarChange;
-        internal override void OnProgress(bool fromUser) => RatingBarChange?.Invoke(this, new RatingBarChangeEventArgs(this, Rating, fromUser));
+        internal override void OnProgress(bool fromUser) => RatingBarChange?.Invoke(this, new RatingBarChangeEventArgs());
         internal override string Describe() => "rating=" + Rating.ToString(System.Globalization.CultureInfo.InvariantCulture) + "/5";
 
-        public class RatingBarChangeEventArgs : EventArgs
-        {
-            public RatingBarChangeEventArgs(RatingBar ratingBar, float rating, bool fromUser) { RatingBar = ratingBar; Rating = rating; FromUser = fromUser; }
-            public RatingBar RatingBar { get; }
-            public float Rating { get; }
-            public bool FromUser { get; }
-        }
+        public class RatingBarChangeEventArgs : EventArgs { }
     }
 
     public class LinearLayout : ViewGroup
@@ -271,26 +231,17 @@ namespace Android.Widget
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs) { }
-        internal override void ReadAttributes(AttrSet a)
-        {
-            base.ReadAttributes(a);
-            Orientation = a["orientation"] == "horizontal" ? Orientation.Horizontal : Orientation.Vertical;
-        }
 
-        public Orientation Orientation { get; set; } = Orientation.Vertical;
         internal override ViewGroup.LayoutParams NewParams(int width, int height) => new LayoutParams(width, height);
 
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, float weight) : base(width, height) { Weight = weight; }
-            public float Weight { get; set; }
         }
     }
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context) { }
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
         internal override ViewGroup.LayoutParams NewParams(int width, int height) => new LayoutParams(width, height);
 
@@ -314,7 +265,6 @@ namespace Android.Widget
 
     public class ScrollView : FrameLayout
     {
-        public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         /// <summary>Clamps to the content once laid out, as Android does.</summary>
@@ -333,10 +283,6 @@ namespace Android.Widget
     public class DatePicker : FrameLayout
     {
         public DatePicker(Context context) : base(context) { }
-        public int Year { get; private set; }
-        public int Month { get; private set; }
-        public int DayOfMonth { get; private set; }
-        public void UpdateDate(int year, int month, int dayOfMonth) { Year = year; Month = month; DayOfMonth = dayOfMonth; }
     }
 
     public interface IAdapter
@@ -398,7 +344,6 @@ namespace Android.Widget
     {
         readonly IList<T> objects;
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId) { this.objects = objects; }
-        public ArrayAdapter(Context context, int textViewResourceId, T[] objects) : this(context, textViewResourceId, new List<T>(objects)) { }
 
         internal override int ItemCount => objects.Count;
         internal override string ItemText(int position) => objects[position]?.ToString();
@@ -414,7 +359,6 @@ namespace Android.Widget
         internal readonly List<View> rows = new List<View>();
         internal readonly List<View> headers = new List<View>();
 
-        protected AdapterView(Context context) : base(context) { }
         protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         internal void SetAdapter(IAdapter value)
@@ -460,45 +404,36 @@ namespace Android.Widget
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
 
-        internal bool PerformItemClick(View view, int position)
+        internal bool PerformItemClick(int position)
         {
             if (ItemClick == null) return false;
-            ItemClick(this, new ItemClickEventArgs(this, view, position, position));
+            ItemClick(this, new ItemClickEventArgs(position));
             return true;
         }
 
-        internal void RaiseItemSelected(View view, int position) => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, view, position, position));
+        internal void RaiseItemSelected(int position) => ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemClickEventArgs(int position) { Position = position; }
             public int Position { get; }
-            public long Id { get; }
         }
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
-            public AdapterView Parent { get; }
-            public View View { get; }
+            public ItemSelectedEventArgs(int position) { Position = position; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 
     public abstract class AbsListView : AdapterView
     {
-        protected AbsListView(Context context) : base(context) { }
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public void SmoothScrollToPositionFromTop(int position, int offset, int duration) { }
-        public void SmoothScrollToPosition(int position) { }
     }
 
     public class ListView : AbsListView
     {
-        public ListView(Context context) : base(context) { }
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public IListAdapter Adapter { get => adapter; set => SetAdapter(value); }
         public int HeaderViewsCount => headers.Count;
@@ -508,25 +443,17 @@ namespace Android.Widget
 
     public class GridView : AbsListView
     {
-        int numColumns = 1, verticalSpacing;
-        public GridView(Context context) : base(context) { }
+        int numColumns = 1;
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        internal override void ReadAttributes(AttrSet a)
-        {
-            base.ReadAttributes(a);
-            if (int.TryParse(a["numColumns"], out var n)) numColumns = n;
-        }
 
         public IListAdapter Adapter { get => adapter; set => SetAdapter(value); }
         public int NumColumns { get => numColumns; set { numColumns = value; Changed(); } }
-        public int VerticalSpacing => verticalSpacing;
+        public int VerticalSpacing => 0;
         public void SetHorizontalSpacing(int spacing) { }
-        public void SetVerticalSpacing(int spacing) { verticalSpacing = spacing; }
     }
 
     public abstract class AbsSpinner : AdapterView
     {
-        protected AbsSpinner(Context context) : base(context) { }
         protected AbsSpinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
     }
 
@@ -540,7 +467,6 @@ namespace Android.Widget
         internal View selected;
         internal override bool NeedsRebuild => dataDirty || selection != built;
 
-        public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public ISpinnerAdapter Adapter
@@ -554,9 +480,7 @@ namespace Android.Widget
             }
         }
 
-        public int SelectedItemPosition => selection;
         public void SetSelection(int position) { selection = position; Changed(); }
-        public void SetSelection(int position, bool animate) => SetSelection(position);
 
         public override bool PerformClick()
         {
@@ -587,7 +511,7 @@ namespace Android.Widget
         {
             if ((adapter?.Count ?? 0) == 0 || selection < 0 || selection == reported) return;
             reported = selection;
-            RaiseItemSelected(selected, selection);
+            RaiseItemSelected(selection);
         }
     }
 

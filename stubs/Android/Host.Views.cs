@@ -54,7 +54,7 @@ namespace AndroidStandIn
 
         public int Id(string kind, string name)
         {
-            var longNames = new Dictionary<string, string> { { "anim", "animation" }, { "dimen", "dimension" }, { "attr", "attribute" }, { "bool", "boolean" } };
+            var longNames = new Dictionary<string, string> { { "anim", "animation" } };
             kind = longNames.TryGetValue(kind ?? "", out var l) ? l : kind;
             return name != null && ids.TryGetValue(kind + "/" + name.ToLowerInvariant(), out var id) ? id : 0;
         }
@@ -68,22 +68,14 @@ namespace AndroidStandIn
 
         public string AssetPath(string relative) => Path.Combine(dir, "Assets", relative ?? "");
 
-        public string String(int id) => Value("string", Name(id)) ?? throw new Java.Lang.RuntimeException("String resource ID #0x" + id.ToString("x") + " not found");
-        public string StringNamed(string name) => Value("string", name);
-
         public int Color(int id) => ParseColor(Value("color", Name(id))) ?? throw new Java.Lang.RuntimeException("Color resource ID #0x" + id.ToString("x") + " not found");
 
-        string Value(string kind, string name)
-        {
-            var v = name != null && values.TryGetValue(kind + "/" + name, out var s) ? s : null;
-            return v != null && v.StartsWith("@" + kind + "/") ? Value(kind, v.Substring(kind.Length + 2)) : v;
-        }
+        string Value(string kind, string name) => name != null && values.TryGetValue(kind + "/" + name, out var s) ? s : null;
 
         static int? ParseColor(string s)
         {
             if (s == null || !s.StartsWith("#")) return null;
             var hex = s.Substring(1);
-            if (hex.Length <= 4) hex = string.Concat(hex.Select(c => new string(c, 2)));
             if (hex.Length == 6) hex = "FF" + hex;
             return unchecked((int)uint.Parse(hex, NumberStyles.HexNumber));
         }
@@ -96,10 +88,6 @@ namespace AndroidStandIn
         public AttrSet(XElement e) { list = e.Attributes().Where(a => !a.IsNamespaceDeclaration).ToList(); }
 
         public string this[string name] => list.FirstOrDefault(a => a.Name.LocalName == name)?.Value;
-        public int AttributeCount => list.Count;
-        public string GetAttributeName(int index) => list[index].Name.LocalName;
-        public string GetAttributeValue(int index) => list[index].Value;
-        public string GetAttributeValue(string namespaceUri, string name) => list.FirstOrDefault(a => a.Name.LocalName == name && (namespaceUri == null || a.Name.NamespaceName == namespaceUri))?.Value;
 
         public int IdValue(string name)
         {
@@ -107,27 +95,12 @@ namespace AndroidStandIn
             return v == null ? 0 : Device.Current.Res.Id("id", v.Substring(v.IndexOf('/') + 1));
         }
 
-        public string Text(string name)
-        {
-            var v = this[name];
-            if (v != null && v.StartsWith("@string/")) v = Device.Current.Res.StringNamed(v.Substring(8));
-            return v?.Replace("\\n", "\n").Replace("\\'", "'").Replace("\\\"", "\"");
-        }
-
-        public string DrawableName(string name)
-        {
-            var v = this[name];
-            return v != null && (v.StartsWith("@drawable/") || v.StartsWith("@mipmap/")) ? v.Substring(v.IndexOf('/') + 1) : null;
-        }
-
         public int Dimension(string name, int def)
         {
             var v = this[name];
-            if (v == null) return def;
-            if (v == "match_parent" || v == "fill_parent") return ViewGroup.LayoutParams.MatchParent;
+            if (v == "match_parent") return ViewGroup.LayoutParams.MatchParent;
             if (v == "wrap_content") return ViewGroup.LayoutParams.WrapContent;
-            var digits = new string(v.TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
-            return float.TryParse(digits, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? (int)Math.Round(v.EndsWith("px") ? f : f * 3) : def;
+            return def;
         }
     }
 
@@ -142,14 +115,7 @@ namespace AndroidStandIn
         {
             var res = Device.Current.Res;
             var path = res.LayoutPath(layoutId) ?? throw new InflateException("No layout file for resource 0x" + layoutId.ToString("x") + " (" + res.Name(layoutId) + ")");
-            var element = XDocument.Load(path).Root;
-            if (element.Name.LocalName == "merge")
-            {
-                if (root == null || !attachToRoot) throw new InflateException("<merge /> can be used only with a valid ViewGroup root and attachToRoot=true");
-                AddChildren(context, root, element);
-                return root;
-            }
-            var view = Create(context, element);
+            var view = Create(context, XDocument.Load(path).Root);
             if (root == null) return view;
             var lp = Params(root, view.Attrs);
             if (!attachToRoot) { view.LayoutParameters = lp; return view; }
@@ -165,13 +131,12 @@ namespace AndroidStandIn
             View view;
             try
             {
-                view = ctor != null ? (View)ctor.Invoke(new object[] { context, attrs }) : (View)Activator.CreateInstance(type, context);
+                view = (View)ctor.Invoke(new object[] { context, attrs });
             }
             catch (TargetInvocationException ex)
             {
                 throw new InflateException("Binary XML file: Error inflating class " + e.Name.LocalName + ": " + ex.InnerException?.Message);
             }
-            if (ctor == null) { view.Attrs = attrs; view.ReadAttributes(attrs); }
             if (view is ViewGroup g) AddChildren(context, g, e);
             view.FinishInflate();
             return view;
@@ -181,32 +146,13 @@ namespace AndroidStandIn
         {
             foreach (var c in e.Elements())
             {
-                var tag = c.Name.LocalName;
-                if (tag == "requestFocus") continue;
-                if (tag == "include")
-                {
-                    var layout = (string)c.Attribute("layout");
-                    var child = Inflate(context, Device.Current.Res.Id("layout", layout?.Substring(layout.IndexOf('/') + 1)), parent, false);
-                    var attrs = new AttrSet(c);
-                    if (attrs["id"] != null) child.Id = attrs.IdValue("id");
-                    parent.AddView(child, attrs["layout_width"] != null ? Params(parent, attrs) : child.LayoutParameters);
-                    continue;
-                }
                 var view = Create(context, c);
                 parent.AddView(view, Params(parent, view.Attrs));
             }
         }
 
         static ViewGroup.LayoutParams Params(ViewGroup parent, AttrSet a)
-        {
-            var lp = parent.NewParams(a?.Dimension("layout_width", -2) ?? -2, a?.Dimension("layout_height", -2) ?? -2);
-            if (lp is ViewGroup.MarginLayoutParams m && a != null)
-            {
-                int all = a.Dimension("layout_margin", 0);
-                m.SetMargins(a.Dimension("layout_marginLeft", all), a.Dimension("layout_marginTop", all), a.Dimension("layout_marginRight", all), a.Dimension("layout_marginBottom", all));
-            }
-            return lp;
-        }
+            => parent.NewParams(a?.Dimension("layout_width", -2) ?? -2, a?.Dimension("layout_height", -2) ?? -2);
 
         static Type Resolve(string tag)
         {
@@ -219,20 +165,16 @@ namespace AndroidStandIn
             {
                 indexed = app;
                 byName = new Dictionary<string, Type>();
-                var others = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic && !a.GetName().Name.StartsWith("System") && !a.GetName().Name.StartsWith("Microsoft"));
-                foreach (var asm in new[] { app, standIn }.Concat(others).Distinct())
+                foreach (var asm in new[] { app, standIn })
                 {
                     Type[] types;
                     try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException ex) { types = ex.Types.Where(t => t != null).ToArray(); }
                     foreach (var t in types.Where(t => typeof(View).IsAssignableFrom(t) && !t.IsAbstract))
-                    {
                         if (!byName.ContainsKey(t.FullName.ToLowerInvariant())) byName[t.FullName.ToLowerInvariant()] = t;
-                        if (!byName.ContainsKey("." + t.Name.ToLowerInvariant())) byName["." + t.Name.ToLowerInvariant()] = t;
-                    }
                 }
             }
             var key = tag.ToLowerInvariant();
-            return byName.TryGetValue(key, out var type) || byName.TryGetValue(key.Substring(key.LastIndexOf('.')), out type) ? type
+            return byName.TryGetValue(key, out var type) ? type
                 : throw new InflateException("Binary XML file: Error inflating class " + tag);
         }
     }
@@ -244,7 +186,7 @@ namespace AndroidStandIn
 
         public static void Measure(View v, int availWidth, int availHeight)
         {
-            if (v.Visibility == ViewStates.Gone) { v.Width = v.Height = v.MeasuredWidth = v.MeasuredHeight = 0; return; }
+            if (v.Visibility == ViewStates.Gone) { v.Width = v.Height = v.MeasuredHeight = 0; return; }
             var lp = v.LayoutParameters;
             int w = lp != null && lp.Width > 0 ? lp.Width : availWidth;
             int h = lp != null && lp.Height > 0 ? lp.Height : lp != null && lp.Height == ViewGroup.LayoutParams.MatchParent && availHeight > 0 ? availHeight : -1;
@@ -252,18 +194,18 @@ namespace AndroidStandIn
             if (v is ViewGroup g)
             {
                 var shown = g.children.Where(c => !g.ChildHidden(c)).ToList();
-                bool stack = v is LinearLayout ll && ll.Orientation == Orientation.Vertical || v is ListView;
+                bool stack = v is LinearLayout || v is ListView;
                 foreach (var c in shown) Measure(c, w, v is ScrollView ? 0 : Math.Max(0, h));
                 if (v is GridView grid)
                 {
                     int cols = Math.Max(1, grid.NumColumns);
-                    for (int i = 0; i < shown.Count; i += cols) content += shown.Skip(i).Take(cols).Max(c => c.Height) + (i > 0 ? grid.VerticalSpacing : 0);
+                    for (int i = 0; i < shown.Count; i += cols) content += shown.Skip(i).Take(cols).Max(c => c.Height);
                 }
                 else content = shown.Count == 0 ? 0 : stack ? shown.Sum(c => c.Height) : shown.Max(c => c.Height);
             }
             else content = v is TextView t ? 48 * Math.Max(1, t.Text.Split('\n').Length) : v is Android.Gms.Maps.MapView ? 900 : v is ImageView ? 120 : 3;
             if (h < 0) h = content;
-            v.Width = v.MeasuredWidth = w;
+            v.Width = w;
             v.Height = v.MeasuredHeight = h;
         }
     }

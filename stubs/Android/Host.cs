@@ -25,13 +25,11 @@ namespace AndroidStandIn
         internal View Content;
         internal FrameLayout Decor;
         internal Activity Owner;
-        internal bool Cancelable = true;
         internal Action OnCancel;
 
         public string Title { get; internal set; }
         public string Message { get; internal set; }
         public IReadOnlyList<string> Buttons => buttons.Select(b => b.Text).ToList();
-        public string Input => InputView?.Text;
         internal EditText InputView => Decor == null ? null : ScreenText.All(Decor).OfType<EditText>().FirstOrDefault();
         internal void AddButton(string text, Action act) => buttons.Add((text, act));
     }
@@ -45,7 +43,6 @@ namespace AndroidStandIn
         internal readonly UiLoop Loop;
         internal readonly AppResources Res;
         internal readonly Android.Content.Res.Resources Resources = new Android.Content.Res.Resources();
-        internal readonly Android.Content.Res.AssetManager Assets = new Android.Content.Res.AssetManager();
         internal readonly List<Activity> Stack = new List<Activity>();
         internal readonly List<DeviceDialog> Dialogs = new List<DeviceDialog>();
         internal readonly List<Android.Gms.Maps.GoogleMap> Maps = new List<Android.Gms.Maps.GoogleMap>();
@@ -58,7 +55,7 @@ namespace AndroidStandIn
         internal bool KeyboardShown;
         string loading;
         readonly List<(Intent Intent, Activity Caller, int Code)> launches = new List<(Intent, Activity, int)>();
-        readonly List<(string Provider, ILocationListener Listener)> locationListeners = new List<(string, ILocationListener)>();
+        readonly List<ILocationListener> locationListeners = new List<ILocationListener>();
         readonly Dictionary<string, SharedPreferences> prefs = new Dictionary<string, SharedPreferences>();
         readonly List<(string Text, DateTime Until, bool Shown)> shownToasts = new List<(string, DateTime, bool)>();
         readonly List<string> crashes = new List<string>();
@@ -72,7 +69,6 @@ namespace AndroidStandIn
         public List<string> Toasts { get; } = new List<string>();
         public List<Intent> OpenedIntents { get; } = new List<Intent>();
         public List<string> PrintedFiles { get; } = new List<string>();
-        public IReadOnlyList<string> Crashes => crashes;
         public string Clipboard => Clip?.Text;
         /// <summary>The loading line's text while Acr's ShowLoading is up, else null.</summary>
         public string Loading { get => loading; internal set { loading = value; Loop.MarkDirty(); } }
@@ -93,10 +89,10 @@ namespace AndroidStandIn
         }
 
         /// <summary>Starts the app as a fresh process would: statics reset, the [Application] class created, the launcher activity started.</summary>
-        public static Device Start(string dataDir, Assembly appAssembly = null)
+        public static Device Start(string dataDir)
         {
             Current?.Dispose();
-            var d = new Device(Path.GetFullPath(dataDir), appAssembly ?? FindAppAssembly());
+            var d = new Device(Path.GetFullPath(dataDir), FindAppAssembly());
             Current = d;
             d.Loop.Start();
             d.Ui(d.Boot);
@@ -105,10 +101,10 @@ namespace AndroidStandIn
         }
 
         /// <summary>The assembly beside the running program that holds an activity marked MainLauncher = true.</summary>
-        public static Assembly FindAppAssembly(string dir = null)
+        public static Assembly FindAppAssembly()
         {
             foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(HasLauncher)) return a;
-            foreach (var file in Directory.GetFiles(dir ?? AppContext.BaseDirectory, "*.dll"))
+            foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
             {
                 var name = Path.GetFileNameWithoutExtension(file);
                 if (name.StartsWith("System.") || name.StartsWith("Microsoft.") || name.StartsWith("xunit") || name == "AndroidStandIn") continue;
@@ -119,7 +115,7 @@ namespace AndroidStandIn
                 }
                 catch (Exception) { }
             }
-            throw new InvalidOperationException("No assembly with an [Activity(MainLauncher = true)] activity next to " + (dir ?? AppContext.BaseDirectory));
+            throw new InvalidOperationException("No assembly with an [Activity(MainLauncher = true)] activity next to " + AppContext.BaseDirectory);
         }
 
         static bool HasLauncher(Assembly a)
@@ -132,11 +128,9 @@ namespace AndroidStandIn
         {
             ResetStatics(AppAssembly);
             var types = AppAssembly.GetTypes();
-            var appType = types.FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
-            var xamarinCtor = appType?.GetConstructor(new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) });
-            App = appType == null ? new Application()
-                : xamarinCtor != null ? (Application)xamarinCtor.Invoke(new object[] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer })
-                : (Application)Activator.CreateInstance(appType);
+            var appType = types.First(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
+            var xamarinCtor = appType.GetConstructor(new[] { typeof(IntPtr), typeof(Android.Runtime.JniHandleOwnership) });
+            App = (Application)xamarinCtor.Invoke(new object[] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer });
             App.OnCreate();
             var main = types.First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             StartActivity(App, new Intent(App, main) { Action = Intent.ActionMain }, -1);
@@ -320,10 +314,10 @@ namespace AndroidStandIn
                 }
                 if (v.Clickable || v is CompoundButton || v is Spinner) { v.PerformClick(); return ""; }
                 if (v is EditText) { v.RequestFocus(); return ""; }
-                if (v is Android.Gms.Maps.MapView map) { map.Map?.TapMap(null); return ""; }
+                if (v is Android.Gms.Maps.MapView map) { map.Map?.TapMap(); return ""; }
                 if (v.Parent is AdapterView list && !(list is Spinner) && list.rows.Contains(v))
                 {
-                    list.PerformItemClick(v, list.rows.IndexOf(v) + list.headers.Count);
+                    list.PerformItemClick(list.rows.IndexOf(v) + list.headers.Count);
                     return "";
                 }
             }
@@ -340,7 +334,7 @@ namespace AndroidStandIn
             }
             if (!(v is AdapterView list)) return "not a list";
             if (n < 0 || n >= list.rows.Count) return "no item " + n;
-            list.PerformItemClick(list.rows[n], n + list.headers.Count);
+            list.PerformItemClick(n + list.headers.Count);
             return "";
         }
 
@@ -426,7 +420,6 @@ namespace AndroidStandIn
             var d = Dialogs.LastOrDefault();
             if (d != null)
             {
-                if (!d.Cancelable) return "";
                 CloseDialog(d);
                 d.OnCancel?.Invoke();
                 return "";
@@ -446,16 +439,15 @@ namespace AndroidStandIn
             Loop.Post(() =>
             {
                 fix = location;
-                foreach (var l in locationListeners.ToList()) l.Listener.OnLocationChanged(location);
+                foreach (var l in locationListeners.ToList()) l.OnLocationChanged(location);
                 foreach (var m in Maps.ToList()) m.LocationChanged(location);
             });
         }
 
         // ---- services for the stand-in's classes -------------------------------------------------
 
-        internal Location LastLocation(string provider) => fix == null ? null : new Location(fix.Provider) { Latitude = fix.Latitude, Longitude = fix.Longitude };
-        internal void AddLocationListener(string provider, ILocationListener listener) => locationListeners.Add((provider, listener));
-        internal void RemoveLocationListener(ILocationListener listener) => locationListeners.RemoveAll(l => l.Listener == listener);
+        internal Location LastLocation() => fix == null ? null : new Location(fix.Provider) { Latitude = fix.Latitude, Longitude = fix.Longitude };
+        internal void AddLocationListener(ILocationListener listener) => locationListeners.Add(listener);
 
         internal ISharedPreferences Prefs(string name)
         {
@@ -466,7 +458,7 @@ namespace AndroidStandIn
             }
         }
 
-        internal Java.Lang.Object GetSystemService(string name, Context context)
+        internal Java.Lang.Object GetSystemService(string name)
         {
             switch (name)
             {
@@ -475,7 +467,6 @@ namespace AndroidStandIn
                 case Context.PrintService: return new Android.Print.PrintManager();
                 case Context.LocationService: return new LocationManager();
                 case Context.InputMethodService: return new Android.Views.InputMethods.InputMethodManager();
-                case Context.LayoutInflaterService: return LayoutInflater.From(context);
                 default: return null;
             }
         }
@@ -590,11 +581,6 @@ namespace AndroidStandIn
                 launches.Clear();
                 if (fin.Count == 0 && starting.Count == 0) break;
                 var resumed = Stack.FirstOrDefault(a => a.State == LifeState.Resumed);
-                if (resumed != null && starting.Count > 0 && resumed.NoHistory && !resumed.Finishing)
-                {
-                    resumed.Finishing = true;
-                    fin.Add(resumed);
-                }
                 foreach (var a in fin)
                 {
                     Stack.Remove(a);
@@ -612,7 +598,6 @@ namespace AndroidStandIn
                 {
                     var a = (Activity)Activator.CreateInstance(intent.Component);
                     a.Attach(intent);
-                    a.NoHistory = intent.Component.GetCustomAttribute<ActivityAttribute>()?.NoHistory == true;
                     if (code >= 0) { a.ResultTo = caller; a.RequestCode = code; }
                     Stack.Add(a);
                     a.PerformCreate();
@@ -713,14 +698,14 @@ namespace AndroidStandIn
     /// </summary>
     internal sealed class UiLoop : SynchronizationContext
     {
-        sealed class Item { public long Due, Seq; public Action Act; public bool Periodic; public object Token; }
+        sealed class Item { public long Due; public Action Act; public bool Periodic; }
 
         readonly Device device;
         readonly object gate = new object();
         readonly List<Item> items = new List<Item>();
         readonly Stopwatch clock = Stopwatch.StartNew();
         Thread thread;
-        long seq, lastActivity;
+        long lastActivity;
         int asyncOps, layoutStreak;
         bool stopped, busy, dirty, dirtyWork;
         [ThreadStatic] static bool inPeriodic;
@@ -742,20 +727,18 @@ namespace AndroidStandIn
 
         public void Stop() { lock (gate) { stopped = true; Monitor.PulseAll(gate); } }
 
-        public void Post(Action act, long delayMs = 0, object token = null)
+        public void Post(Action act, long delayMs = 0)
         {
             bool periodic = IsUiThread ? inPeriodic : new StackTrace().GetFrames().Any(f => f.GetMethod()?.DeclaringType == typeof(System.Timers.Timer));
             lock (gate)
             {
                 if (stopped) return;
-                var item = new Item { Due = Now + Math.Max(0, delayMs), Seq = ++seq, Act = act, Periodic = periodic, Token = token };
+                var item = new Item { Due = Now + Math.Max(0, delayMs), Act = act, Periodic = periodic };
                 int i = items.FindIndex(x => x.Due > item.Due);
                 items.Insert(i < 0 ? items.Count : i, item);
                 Monitor.PulseAll(gate);
             }
         }
-
-        public void Remove(object token) { lock (gate) items.RemoveAll(i => i.Token == token); }
 
         public override void Post(SendOrPostCallback d, object state) => Post(() => d(state));
         public override void Send(SendOrPostCallback d, object state) => device.Ui(() => d(state));

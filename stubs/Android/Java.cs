@@ -7,19 +7,13 @@ namespace Java.Lang
     public class Object : IDisposable
     {
         public Object() { }
-        public Object(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) { }
         public void Dispose() { }
     }
 
-    public interface ICharSequence
-    {
-        int Length();
-        char CharAt(int index);
-    }
+    public interface ICharSequence { }
 
     public class Throwable : System.Exception
     {
-        public Throwable() { }
         public Throwable(string message) : base(message) { }
         public void PrintStackTrace() { Console.Error.WriteLine(this); }
     }
@@ -35,13 +29,7 @@ namespace Java.IO
     public class IOException : Java.Lang.Throwable { public IOException(string message) : base(message) { } }
     public class FileNotFoundException : IOException { public FileNotFoundException(string message) : base(message) { } }
 
-    public class File : Java.Lang.Object
-    {
-        public File(string path) { Path = path; }
-        public string Path { get; }
-        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
-    }
+    public class File : Java.Lang.Object { }
 
     /// <summary>Names the file a ParcelFileDescriptor was opened on.</summary>
     public class FileDescriptor : Java.Lang.Object
@@ -64,7 +52,6 @@ namespace Java.IO
     {
         internal Stream Stream;
         public virtual void Write(byte[] buffer, int offset, int count) => Stream.Write(buffer, offset, count);
-        public virtual void Flush() => Stream.Flush();
         public virtual void Close() => Stream?.Dispose();
     }
 
@@ -76,7 +63,6 @@ namespace Java.IO
                 throw new FileNotFoundException(path + ": open failed: ENOENT (No such file or directory)");
             Stream = System.IO.File.OpenRead(path);
         }
-        public FileInputStream(File file) : this(file.Path) { }
     }
 
     public class FileOutputStream : OutputStream

@@ -12,7 +12,7 @@ using AndroidStandIn;
 
 namespace Acr.UserDialogs
 {
-    public enum MaskType { Black, Gradient, Clear, None }
+    public enum MaskType { None }
 
     public interface IUserDialogs
     {
@@ -27,8 +27,6 @@ namespace Acr.UserDialogs
     {
         public static IUserDialogs Instance { get => Device.Current.UserDialogs; set => Device.Current.UserDialogs = value; }
         public static void Init(Android.App.Application app) { Instance = new HostUserDialogs(); }
-        public static void Init(Android.App.Activity activity) { Instance = new HostUserDialogs(); }
-        public static void Init(Func<Android.App.Activity> topActivityFactory) { Instance = new HostUserDialogs(); }
     }
 
     /// <summary>Dialogs that wait for the person's answer through the device (`dialog OK`).</summary>
@@ -80,7 +78,6 @@ namespace AndroidSwipeLayout
     /// <summary>The last child is the surface; the ones before it show only while the layout is swiped open.</summary>
     public class SwipeLayout : FrameLayout
     {
-        public SwipeLayout(Context context) : base(context) { }
         public SwipeLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public bool SwipeEnabled { get; set; } = true;
@@ -107,9 +104,9 @@ namespace AndroidSwipeLayout
 
         internal override bool ChildHidden(View child) => OpenStatus == Status.Close && children.IndexOf(child) < children.Count - 1;
 
-        public enum ShowMode { LayDown, PullOut }
-        public enum DragEdge { Left, Top, Right, Bottom }
-        public enum Status { Middle, Open, Close }
+        public enum ShowMode { LayDown }
+        public enum DragEdge { Right }
+        public enum Status { Open, Close }
     }
 }
 
@@ -137,7 +134,6 @@ namespace Creuna.MonoDroid.PageHelper
     public class PageIndicator : View
     {
         int dotCount, activeDot;
-        public PageIndicator(Context context) : base(context) { }
         public PageIndicator(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int DotCount { get => dotCount; set { dotCount = value; Changed(); } }
         public int ActiveDot { get => activeDot; set { activeDot = value; Changed(); } }

@@ -19,7 +19,6 @@ namespace Android.Gms.Maps
     {
         internal GoogleMap Map;
 
-        public MapView(Context context) : base(context) { }
         public MapView(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public void OnCreate(Bundle savedInstanceState) { }
@@ -103,7 +102,6 @@ namespace Android.Gms.Maps
         public UiSettings UiSettings { get; } = new UiSettings();
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2, 0, 0);
         public Projection Projection => new Projection(this);
-        public Android.Locations.Location MyLocation => myLocationEnabled ? Device.Current.LastLocation("gps") : null;
 
         public bool MyLocationEnabled
         {
@@ -111,7 +109,7 @@ namespace Android.Gms.Maps
             set
             {
                 myLocationEnabled = value;
-                var fix = Device.Current.LastLocation("gps");
+                var fix = Device.Current.LastLocation();
                 if (value && fix != null) Device.Current.Loop.Post(() => LocationChanged(fix));
             }
         }
@@ -136,7 +134,7 @@ namespace Android.Gms.Maps
 
         public Circle AddCircle(CircleOptions options)
         {
-            var c = new Circle(this) { Center = options.center, Radius = options.radius, StrokeColor = options.stroke, FillColor = options.fill };
+            var c = new Circle(this) { Center = options.center, Radius = options.radius };
             Circles.Add(c);
             Device.Current.Loop.MarkDirty();
             return c;
@@ -148,7 +146,7 @@ namespace Android.Gms.Maps
         {
             CameraPosition = new CameraPosition(update.Target ?? CameraPosition.Target, update.Zoom ?? CameraPosition.Zoom, 0, 0);
             Device.Current.Loop.MarkDirty();
-            CameraChange?.Invoke(this, new CameraChangeEventArgs(CameraPosition));
+            CameraChange?.Invoke(this, new CameraChangeEventArgs());
         }
 
         public void AnimateCamera(CameraUpdate update) => Device.Current.Loop.Post(() => MoveCamera(update), 100);
@@ -164,14 +162,14 @@ namespace Android.Gms.Maps
             bool handled = markerListener?.OnMarkerClick(marker) ?? false;
             if (!handled && MarkerClick != null)
             {
-                var args = new MarkerClickEventArgs(marker);
+                var args = new MarkerClickEventArgs();
                 MarkerClick(this, args);
                 handled = args.Handled;
             }
             if (!handled) MoveCamera(CameraUpdateFactory.NewLatLng(marker.Position));
         }
 
-        internal void TapMap(LatLng point) => MapClick?.Invoke(this, new MapClickEventArgs(point ?? CameraPosition.Target));
+        internal void TapMap() => MapClick?.Invoke(this, new MapClickEventArgs());
 
         /// <summary>The person drags a draggable marker to a new position.</summary>
         internal bool DragMarker(Marker marker, LatLng to)
@@ -180,7 +178,7 @@ namespace Android.Gms.Maps
             MarkerDragStart?.Invoke(this, new MarkerDragStartEventArgs(marker));
             marker.Position = to;
             MarkerDrag?.Invoke(this, new MarkerDragEventArgs(marker));
-            MarkerDragEnd?.Invoke(this, new MarkerDragEndEventArgs(marker));
+            MarkerDragEnd?.Invoke(this, new MarkerDragEndEventArgs());
             return true;
         }
 
@@ -191,22 +189,12 @@ namespace Android.Gms.Maps
             bool OnMarkerClick(Marker marker);
         }
 
-        public class CameraChangeEventArgs : EventArgs
-        {
-            public CameraChangeEventArgs(CameraPosition position) { Position = position; }
-            public CameraPosition Position { get; }
-        }
+        public class CameraChangeEventArgs : EventArgs { }
 
-        public class MapClickEventArgs : EventArgs
-        {
-            public MapClickEventArgs(LatLng point) { Point = point; }
-            public LatLng Point { get; }
-        }
+        public class MapClickEventArgs : EventArgs { }
 
         public class MarkerClickEventArgs : EventArgs
         {
-            public MarkerClickEventArgs(Marker marker) { Marker = marker; }
-            public Marker Marker { get; }
             public bool Handled { get; set; } = true;
         }
 
@@ -222,11 +210,7 @@ namespace Android.Gms.Maps
             public Marker Marker { get; }
         }
 
-        public class MarkerDragEndEventArgs : EventArgs
-        {
-            public MarkerDragEndEventArgs(Marker marker) { Marker = marker; }
-            public Marker Marker { get; }
-        }
+        public class MarkerDragEndEventArgs : EventArgs { }
 
         public class MyLocationChangeEventArgs : EventArgs
         {
@@ -277,12 +261,11 @@ namespace Android.Gms.Maps.Model
 
     public class MarkerOptions : Java.Lang.Object
     {
-        internal string title, snippet;
+        internal string title;
         internal LatLng position;
         internal BitmapDescriptor icon;
         internal bool draggable;
         public MarkerOptions SetTitle(string value) { title = value; return this; }
-        public MarkerOptions SetSnippet(string value) { snippet = value; return this; }
         public MarkerOptions SetPosition(LatLng value) { position = value; return this; }
         public MarkerOptions SetIcon(BitmapDescriptor value) { icon = value; return this; }
         public MarkerOptions Anchor(float u, float v) => this;
@@ -298,7 +281,6 @@ namespace Android.Gms.Maps.Model
         {
             this.map = map;
             Title = o.title;
-            Snippet = o.snippet;
             position = o.position;
             Draggable = o.draggable;
             Icon = o.icon?.Name;
@@ -306,24 +288,19 @@ namespace Android.Gms.Maps.Model
 
         internal string Icon;
         public string Title { get; set; }
-        public string Snippet { get; set; }
         public bool Draggable { get; set; }
-        public object Tag { get; set; }
         public LatLng Position { get => position; set { position = value; Device.Current.Loop.MarkDirty(); } }
         public void Remove() { map.Markers.Remove(this); Device.Current.Loop.MarkDirty(); }
-        public void ShowInfoWindow() { }
-        public void HideInfoWindow() { }
     }
 
     public class CircleOptions : Java.Lang.Object
     {
         internal LatLng center;
         internal double radius;
-        internal int stroke, fill;
         public CircleOptions InvokeCenter(LatLng value) { center = value; return this; }
         public CircleOptions InvokeRadius(double value) { radius = value; return this; }
-        public CircleOptions InvokeStrokeColor(int value) { stroke = value; return this; }
-        public CircleOptions InvokeFillColor(int value) { fill = value; return this; }
+        public CircleOptions InvokeStrokeColor(int value) => this;
+        public CircleOptions InvokeFillColor(int value) => this;
     }
 
     public class Circle : Java.Lang.Object
@@ -333,8 +310,6 @@ namespace Android.Gms.Maps.Model
         internal Circle(Android.Gms.Maps.GoogleMap map) { this.map = map; }
         public LatLng Center { get => center; set { center = value; Device.Current.Loop.MarkDirty(); } }
         public double Radius { get; set; }
-        public int StrokeColor { get; set; }
-        public int FillColor { get; set; }
         public void Remove() { map.Circles.Remove(this); Device.Current.Loop.MarkDirty(); }
     }
 }

@@ -49,8 +49,6 @@ namespace Android.Support.V4.App
         internal int State;
         internal int ContainerId;
         internal ViewGroup ContainerView;
-        internal string FragmentTag;
-        internal FragmentManager Manager;
         FragmentManager child;
 
         public Fragment() { }
@@ -59,10 +57,6 @@ namespace Android.Support.V4.App
         public Context Context => Activity;
         public Fragment ParentFragment { get; internal set; }
         public View View { get; internal set; }
-        public bool IsAdded => Manager != null && Activity != null;
-        public bool IsResumed => State == FragmentState.Resumed;
-        public string Tag => FragmentTag;
-        public FragmentManager FragmentManager => Manager;
         public FragmentManager ChildFragmentManager => child ?? (child = new FragmentManager(Activity, this) { State = State });
 
         public virtual void OnAttach(Context context) { }
@@ -87,8 +81,6 @@ namespace Android.Support.V4.App
             Activity.StartActivityFromFragment(this, intent, requestCode);
         }
 
-        public void StartActivity(Intent intent) => Activity.StartActivity(intent);
-
         internal FragmentManager ChildIfAny => child;
     }
 
@@ -103,10 +95,7 @@ namespace Android.Support.V4.App
 
         internal FragmentManager(FragmentActivity activity, Fragment parent) { this.activity = activity; this.parent = parent; }
 
-        public IList<Fragment> Fragments => Added.ToList();
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
-        public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id);
-        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.FragmentTag == tag);
 
         public bool ExecutePendingTransactions()
         {
@@ -137,20 +126,19 @@ namespace Android.Support.V4.App
             foreach (var f in Added.ToList()) MoveTo(f, state);
         }
 
-        internal void Add(Fragment f, int containerId, ViewGroup containerView, string tag)
+        internal void Add(Fragment f, int containerId, ViewGroup containerView)
         {
             if (Added.Contains(f)) return;
             Added.Add(f);
             f.ContainerId = containerId;
             f.ContainerView = containerView;
-            f.FragmentTag = tag;
             MoveTo(f, State);
         }
 
-        internal void Replace(Fragment f, int containerId, string tag)
+        internal void Replace(Fragment f, int containerId)
         {
             foreach (var old in Added.Where(o => o.ContainerId == containerId && o != f).ToList()) Remove(old);
-            Add(f, containerId, null, tag);
+            Add(f, containerId, null);
         }
 
         internal void Remove(Fragment f)
@@ -173,7 +161,6 @@ namespace Android.Support.V4.App
                 switch (f.State)
                 {
                     case FragmentState.Initializing:
-                        f.Manager = this;
                         f.Activity = activity;
                         f.ParentFragment = parent;
                         f.OnAttach(activity);
@@ -212,7 +199,6 @@ namespace Android.Support.V4.App
                         f.OnDetach();
                         f.Activity = null;
                         f.ParentFragment = null;
-                        f.Manager = null;
                         break;
                 }
                 f.State--;
@@ -228,11 +214,8 @@ namespace Android.Support.V4.App
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { ops.Add(() => manager.Add(fragment, containerViewId, null, tag)); return this; }
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Replace(containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { ops.Add(() => manager.Replace(fragment, containerViewId, tag)); return this; }
-        public FragmentTransaction Remove(Fragment fragment) { ops.Add(() => manager.Remove(fragment)); return this; }
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { ops.Add(() => manager.Replace(fragment, containerViewId)); return this; }
         public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
 
         public int Commit()
@@ -241,8 +224,6 @@ namespace Android.Support.V4.App
             manager.Enqueue(() => { foreach (var op in list) op(); });
             return ++commits;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
     }
 
     public abstract class FragmentPagerAdapter : Android.Support.V4.View.PagerAdapter
@@ -254,7 +235,7 @@ namespace Android.Support.V4.App
         public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
         {
             var f = GetItem(position);
-            if (f != null) manager.Add(f, container.Id, container, null);
+            if (f != null) manager.Add(f, container.Id, container);
             return f;
         }
 
@@ -264,11 +245,6 @@ namespace Android.Support.V4.App
         }
 
         internal override Android.Views.View PageView(Java.Lang.Object page) => (page as Fragment)?.View;
-    }
-
-    public abstract class FragmentStatePagerAdapter : FragmentPagerAdapter
-    {
-        protected FragmentStatePagerAdapter(FragmentManager fm) : base(fm) { }
     }
 }
 
@@ -300,7 +276,6 @@ namespace Android.Support.V4.View
         int current, scrollState;
         internal readonly List<Java.Lang.Object> Pages = new List<Java.Lang.Object>();
 
-        public ViewPager(Context context) : base(context) { }
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public PagerAdapter Adapter
@@ -391,7 +366,7 @@ namespace Android.Support.V4.Content
     public static class ContextCompat
     {
         public static int GetColor(Context context, int id) => Device.Current.Res.Color(id);
-        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => new Android.Graphics.Drawables.Drawable { Name = Device.Current.Res.Name(id) };
+        public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => new Android.Graphics.Drawables.Drawable();
     }
 }
 
@@ -404,7 +379,6 @@ namespace Android.Support.V4.Widget
     {
         readonly HashSet<View> open = new HashSet<View>();
 
-        public DrawerLayout(Context context) : base(context) { }
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
@@ -420,35 +394,26 @@ namespace Android.Support.V4.Widget
         {
             if (!open.Add(drawer)) return;
             Changed();
-            Device.Current.Loop.Post(() => DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs(drawer)));
+            Device.Current.Loop.Post(() => DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs()));
         }
 
         public void CloseDrawer(View drawer)
         {
             if (!open.Remove(drawer)) return;
             Changed();
-            Device.Current.Loop.Post(() => DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(drawer)));
+            Device.Current.Loop.Post(() => DrawerClosed?.Invoke(this, new DrawerClosedEventArgs()));
         }
 
         internal void CloseDrawers() { foreach (var d in open.ToList()) CloseDrawer(d); }
 
-        public class DrawerClosedEventArgs : EventArgs
-        {
-            public DrawerClosedEventArgs(View drawerView) { DrawerView = drawerView; }
-            public View DrawerView { get; }
-        }
+        public class DrawerClosedEventArgs : EventArgs { }
 
-        public class DrawerOpenedEventArgs : EventArgs
-        {
-            public DrawerOpenedEventArgs(View drawerView) { DrawerView = drawerView; }
-            public View DrawerView { get; }
-        }
+        public class DrawerOpenedEventArgs : EventArgs { }
     }
 
     public class SwipeRefreshLayout : ViewGroup
     {
         bool refreshing;
-        public SwipeRefreshLayout(Context context) : base(context) { }
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler Refresh;
