@@ -16,8 +16,6 @@ namespace ElvaDex.Tests
 
         public AccountJobTests(ClubServerFixture server) : base(server) { }
 
-        MemberRecord Member(string email) => ClubServerHost.Store.Members.Single(x => x.Member.Email == email);
-
         string[] Activities => Device.Activities.Select(x => x.GetType().Name).ToArray();
 
         /// <summary>Logs Niamh in from Welcome, through the tour, to Home.</summary>
@@ -25,13 +23,6 @@ namespace ElvaDex.Tests
         {
             LogIn(Niamh, password);
             Run("tap lvGetStarted");
-        }
-
-        void TypeCard(string number)
-        {
-            Run("type et_card0 " + number.Substring(0, 3));
-            for (int i = 1; i < 7; i++)
-                Run("type et_card" + i + " " + number[i + 2]);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using AndroidStandIn;
+using ClubServer;
 using Xunit;
 
 namespace ElvaDex.Tests
@@ -42,6 +43,25 @@ namespace ElvaDex.Tests
 
         /// <summary>The message of the one open dialog.</summary>
         protected string Dialog => Device.OpenDialogs.Single().Message;
+
+        /// <summary>The member's record on the server, or null.</summary>
+        protected static MemberRecord Member(string email) => ClubServerHost.Store.Members.SingleOrDefault(x => x.Member.Email == email);
+
+        /// <summary>Closes the one open alert and returns its message.</summary>
+        protected string Answer()
+        {
+            var message = Dialog;
+            Run("dialog OK");
+            return message;
+        }
+
+        /// <summary>Types a 9-character card number into the seven segments (3, then 1 each).</summary>
+        protected void TypeCard(string number)
+        {
+            Run("type et_card0 " + number.Substring(0, 3));
+            for (int i = 1; i < 7; i++)
+                Run("type et_card" + i + " " + number[i + 2]);
+        }
 
         /// <summary>From Welcome, logs in through the login screen.</summary>
         protected void LogIn(string email = "aoife.kelly@example.com", string password = "shamrock7")

@@ -35,12 +35,8 @@ namespace ElvaDex.Tests
         string Alert(string command)
         {
             Run(command);
-            var message = Dialog;
-            Run("dialog OK");
-            return message;
+            return Answer();
         }
-
-        static MemberRecord Record(string email) => ClubServerHost.Store.Members.Single(x => x.Member.Email == email);
 
         /// <summary>The text of the grid or list between two views of Home's screen.</summary>
         string Between(string from, string to)
@@ -56,21 +52,21 @@ namespace ElvaDex.Tests
         public void NotificationsOpenAsReadAndASwipedOneIsDeletedAndTheListIsSaved()
         {
             ToHome();
-            Assert.Equal(new[] { 1, 2, 3, 4 }, Record(Aoife).Notifications.Keys.OrderBy(x => x));
+            Assert.Equal(new[] { 1, 2, 3, 4 }, Member(Aoife).Notifications.Keys.OrderBy(x => x));
             Run("tap lv_main_notification", "tap llContainer 1");
             Assert.Equal("NotificationDetailActivity", Activity);
             Assert.Equal("Summer offers", Device.TextOf("tvSubject"));
             Assert.Equal("New summer offers on clothing and shoes have just arrived.", Device.TextOf("tvMessage"));
             Assert.Equal("15/06/2025", Device.TextOf("tvDate"));
-            Assert.NotNull(Record(Aoife).Notifications[3]);
+            Assert.NotNull(Member(Aoife).Notifications[3]);
 
             Run("back");
             var list = Device.Screen();
             Assert.True(list.IndexOf("Rate your offers") < list.IndexOf("\"Read\"") && list.IndexOf("\"Read\"") < list.IndexOf("Summer offers"));
             Run("swipe listviewNotifications 1", "tap llDeleted 0");
             Assert.DoesNotContain("New: two nights for one", Device.Screen());
-            Assert.NotNull(Record(Aoife).Notifications[2]);
-            Assert.Null(Record(Aoife).Notifications[4]);
+            Assert.NotNull(Member(Aoife).Notifications[2]);
+            Assert.Null(Member(Aoife).Notifications[4]);
 
             Restart();
             Assert.Equal("HomeActivity", Activity);
@@ -89,7 +85,7 @@ namespace ElvaDex.Tests
             var saved = ElvaDexManager.ReadNotifications();
             Assert.Equal(new[] { 2, 3 }, saved.Select(x => x.Id.Value).OrderBy(x => x));
             Assert.True(saved.Single(x => x.Id == 2).Viewed());
-            Assert.True(new[] { 2, 3, 4 }.All(id => Record(Aoife).Notifications[id] == null));
+            Assert.True(new[] { 2, 3, 4 }.All(id => Member(Aoife).Notifications[id] == null));
         }
 
         [Fact]
@@ -158,7 +154,7 @@ namespace ElvaDex.Tests
             Assert.True(Ticked("Shoes"));
             Run("item gridCategories 10", "tap lvActionBar");
             Assert.False(Ticked("Shoes"));
-            Assert.Equal(new[] { 110, 115, 117, 126 }, Record(Ben).ExcludedCategories.OrderBy(x => x));
+            Assert.Equal(new[] { 110, 115, 117, 126 }, Member(Ben).ExcludedCategories.OrderBy(x => x));
             Menu("side_menu_dashboard");
             Assert.DoesNotContain("Second pair of shoes half price", Between("tv_main_suggested_offers_count", "bt_main_see_all_suggested_offers"));
         }
@@ -172,7 +168,7 @@ namespace ElvaDex.Tests
             Assert.Equal(Constants.MESSAGE_OFFLINE, Dialog);
             Run("dialog OK", "network on", "tap lvMenuButton", "tap side_menu_dashboard", "tap lv_main_title_menu", "tap side_menu_categories", "item gridCategories 10", "network off");
             Assert.Equal(Constants.MESSAGE_OFFLINE, Alert("tap lvActionBar"));
-            Assert.Equal(new[] { 117, 115, 126 }, Record(Ben).ExcludedCategories);
+            Assert.Equal(new[] { 117, 115, 126 }, Member(Ben).ExcludedCategories);
         }
 
         [Fact]
@@ -187,7 +183,7 @@ namespace ElvaDex.Tests
             Assert.Equal("CategoryActivity", Activity);
             Assert.Equal("Your Interests", Device.TextOf("tvTitle"));
             Run("item gridCategories 0", "tap lvActionBar");
-            Assert.Equal(new[] { (int)CategoryType.ArtCraft }, Record(Aoife).ExcludedCategories);
+            Assert.Equal(new[] { (int)CategoryType.ArtCraft }, Member(Aoife).ExcludedCategories);
         }
 
         [Fact]
@@ -201,7 +197,7 @@ namespace ElvaDex.Tests
             Assert.Equal("028 9000 0101", Device.TextOf("evTelephone"));
             Assert.Equal("310000101", Device.TextOf("tvCardNumber"));
             Run("type evFirstName siobhan", "type evCity Lisburn", "type evAercode BT27 4AB", "tap lvActionButton");
-            var member = Record(Aoife).Member;
+            var member = Member(Aoife).Member;
             Assert.Equal(("Siobhan", "Lisburn", "BT27 4AB", "shamrock7"), (member.Firstname, member.City, member.PostCode, member.Password));
 
             Restart();
@@ -220,7 +216,7 @@ namespace ElvaDex.Tests
             Assert.Equal(Constants.MESSAGE_OFFLINE, Alert("tap lvActionButton"));
             Run("network on");
             Assert.Equal("A member with this email address already exists.", Alert("tap lvActionButton"));
-            Assert.Equal(Aoife, Record(Aoife).Member.Email);
+            Assert.Equal(Aoife, Member(Aoife).Member.Email);
         }
 
         [Fact]
@@ -232,7 +228,7 @@ namespace ElvaDex.Tests
             Assert.Equal("HomeActivity", Activity);
             Assert.Equal("emerald99", Device.TextOf("evPassword"));
             Run("tap lvActionButton");
-            Assert.Equal("emerald99", Record(Aoife).Member.Password);
+            Assert.Equal("emerald99", Member(Aoife).Member.Password);
             Menu("side_menu_logout");
             Run("dialog Yes", "type ev_email " + Aoife, "type ev_password emerald99", "tap btn_login");
             Assert.Equal("TourActivity", Activity);

@@ -41,6 +41,6 @@ namespace ElvaDex.Tests
         /// <summary>The screen text from the view with that id to the end.</summary>
         protected string ScreenFrom(string id) => Device.Screen().Split(id + " ", 2).Last();
 
-        protected static MemberRecord Member(string email = Aoife) => ClubServerHost.Store.Members.Single(x => x.Member.Email == email);
+        protected static MemberRecord Member() => Member(Aoife);
     }
 }

@@ -11,16 +11,7 @@ namespace ElvaDex.Tests
     {
         public SignupJobTests(ClubServerFixture server) : base(server) { }
 
-        static MemberRecord Member(string email) => ClubServerHost.Store.Members.SingleOrDefault(x => x.Member.Email == email);
         static CardRecord Card(string number) => ClubServerHost.Store.Cards.Single(x => x.CardNumber == number);
-
-        /// <summary>Types a 9-character card number into the seven segments (3, then 1 each).</summary>
-        void TypeCard(string number)
-        {
-            Run("type et_card0 " + number.Substring(0, 3));
-            for (int i = 1; i < 7; i++)
-                Run("type et_card" + i + " " + number[i + 2]);
-        }
 
         /// <summary>From Welcome, passes step 1 with a free card and fills the profile up to the postcode.</summary>
         void StartProfile(string email = "niamh.oneill@example.com")
@@ -29,14 +20,6 @@ namespace ElvaDex.Tests
             TypeCard("310000662");
             Run("tap ll_continue", "type evFirstName niamh", "type evSurname o'neill", "type evEmail " + email,
                 "type evPassword abc1234", "type evConfirmPassword abc1234");
-        }
-
-        /// <summary>Shows the alert of the last tap, closes it and returns its message.</summary>
-        string Answer()
-        {
-            var message = Dialog;
-            Run("dialog OK");
-            return message;
         }
 
         [Fact]
