@@ -61,6 +61,18 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
+        public void TheFavouritesScreenListsEverySavedOfferBeyondHomesPreview()
+        {
+            LogInToHome();
+            Run("type ev_offers_search_bar surf", "enter ev_offers_search_bar", "tap btnFavourite 0", "tap btnFavourite 1", "back",
+                "type ev_offers_search_bar jigsaw", "enter ev_offers_search_bar", "tap btnFavourite 0", "back", "tap bt_main_see_all_favourites");
+            Assert.Equal(5, Member().Favourites.Count);
+            var list = ScreenFrom("listview_offers");
+            foreach (var title in new[] { "Two nights for the price of one", "15% off full-price clothing", "Half-price surf lesson", "Free wetsuit hire for a week", "3 for 2 on jigsaw puzzles" })
+                Assert.Contains(title, list);
+        }
+
+        [Fact]
         public void AToggleOfflineOrRefusedShowsWhyAndTheServerIsUnchanged()
         {
             LogInToHome();

@@ -90,12 +90,15 @@ namespace ElvaDex.Droid
             this.Initialize();
         }
 
-        private void Initialize()
+        private async void Initialize()
         {
             ivMenu.SetImageResource(IsFromMenu ? Resource.Drawable.icon_menu : Resource.Drawable.icon_back);
             // The notification badge is shown only in the menu context and only when there are
             // notifications.
             lvNotification.Visibility = IsFromMenu && ElvaDexManager.ReadNotifications().Count > 0 ? ViewStates.Visible : ViewStates.Invisible;
+            DialogsHelper.ShowLoading("Loading...");
+            await ElvaDexManager.DownloadSavedOffers();
+            DialogsHelper.HideLoading();
             RefreshControls();
             listviewOffers.SmoothScrollToPositionFromTop(0, 0, 0);
         }
