@@ -62,6 +62,8 @@ namespace AndroidStandIn
         int openedShown, printedShown, crashesShown;
         bool reconcilePosted;
         Location fix;
+        /// <summary>The last fix the `gps` command gave, kept beside the preferences as a phone keeps its last known location.</summary>
+        string FixFile => Path.Combine(DataDir, "last_location.txt");
 
         public string DataDir { get; }
         public Assembly AppAssembly { get; }
@@ -84,6 +86,7 @@ namespace AndroidStandIn
             AppAssembly = app;
             Directory.CreateDirectory(Path.Combine(dataDir, "shared_prefs"));
             Directory.CreateDirectory(Path.Combine(dataDir, "printed"));
+            if (File.Exists(FixFile)) { var w = File.ReadAllText(FixFile).Split(' '); fix = new Location(LocationManager.GpsProvider) { Latitude = Dbl(w, 0), Longitude = Dbl(w, 1) }; }
             Res = new AppResources(app);
             Loop = new UiLoop(this);
         }
@@ -436,6 +439,7 @@ namespace AndroidStandIn
         public void SetGps(double latitude, double longitude)
         {
             var location = new Location(LocationManager.GpsProvider) { Latitude = latitude, Longitude = longitude };
+            File.WriteAllText(FixFile, string.Format(CultureInfo.InvariantCulture, "{0} {1}", latitude, longitude));
             Loop.Post(() =>
             {
                 fix = location;
