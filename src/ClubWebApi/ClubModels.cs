@@ -303,16 +303,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static CM_Members FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Members>(data);
-        }
     }
 
     /// <summary>
@@ -404,16 +394,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static CM_Notifications FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Notifications>(data);
-        }
     }
 
     /// <summary>
@@ -444,16 +424,6 @@ namespace ClubWebApi
             var handler = PropertyChanged;
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-        }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static CM_Notificationsent FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Notificationsent>(data);
         }
     }
 
@@ -515,16 +485,6 @@ namespace ClubWebApi
             var handler = PropertyChanged;
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-        }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static MessageHeader FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<MessageHeader>(data);
         }
     }
 
@@ -617,16 +577,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static SaveStatusDTO FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<SaveStatusDTO>(data);
-        }
     }
 
     /// <summary>
@@ -657,16 +607,6 @@ namespace ClubWebApi
             var handler = PropertyChanged;
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-        }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static PrimaryCategoryObject FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<PrimaryCategoryObject>(data);
         }
     }
 
@@ -759,16 +699,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static ContactUsObject FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<ContactUsObject>(data);
-        }
     }
 
     /// <summary>
@@ -860,16 +790,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static SuggestAVenueObject FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<SuggestAVenueObject>(data);
-        }
     }
 
     /// <summary>
@@ -900,16 +820,6 @@ namespace ClubWebApi
             var handler = PropertyChanged;
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-        }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static TupleOfStringAndIEnumerableOfInt32 FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<TupleOfStringAndIEnumerableOfInt32>(data);
         }
     }
 
@@ -942,16 +852,6 @@ namespace ClubWebApi
             if (handler != null)
                 handler(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
-
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static AddressLookupObject FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<AddressLookupObject>(data);
-        }
     }
 
     /// <summary>
@@ -959,15 +859,6 @@ namespace ClubWebApi
     /// </summary>
     public partial class CM_Offerimages
     {
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static CM_Offerimages FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Offerimages>(data);
-        }
     }
 
     /// <summary>
@@ -975,15 +866,6 @@ namespace ClubWebApi
     /// </summary>
     public partial class CM_Merchants
     {
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static CM_Merchants FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<CM_Merchants>(data);
-        }
     }
 
     /// <summary>
@@ -991,15 +873,6 @@ namespace ClubWebApi
     /// </summary>
     public partial class LocalMemberObject
     {
-        public string ToJson()
-        {
-            return Newtonsoft.Json.JsonConvert.SerializeObject(this);
-        }
-
-        public static LocalMemberObject FromJson(string data)
-        {
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<LocalMemberObject>(data);
-        }
     }
 
     /// <summary>
@@ -1033,6 +906,5 @@ namespace ClubWebApi
     public enum AppUpdateType
     {
         Android = 1,
-        IOS = 2,
     }
 }

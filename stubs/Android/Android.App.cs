@@ -60,11 +60,8 @@ namespace Android.App
         public View CurrentFocus => Window?.CurrentFocus;
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
-        protected virtual void OnStart() { }
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
-        protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
         public virtual void OnSaveInstanceState(Bundle outState, PersistableBundle outPersistentState) { }
@@ -113,8 +110,6 @@ namespace Android.App
 
         internal void PerformStart()
         {
-            if (State == LifeState.Stopped) OnRestart();
-            OnStart();
             State = LifeState.Started;
             DispatchFragments(2);
             DispatchFragments(3);
@@ -131,7 +126,7 @@ namespace Android.App
         }
 
         internal void PerformPause() { DispatchFragments(3); OnPause(); State = LifeState.Started; }
-        internal void PerformStop() { DispatchFragments(2); OnStop(); State = LifeState.Stopped; }
+        internal void PerformStop() { DispatchFragments(2); State = LifeState.Stopped; }
         internal void PerformDestroy() { DispatchFragments(0); OnDestroy(); State = LifeState.Destroyed; }
         internal void DeliverResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 

@@ -117,8 +117,6 @@ namespace Android.Text
 
     public class TextChangedEventArgs : EventArgs { }
 
-    public class AfterTextChangedEventArgs : EventArgs { }
-
     /// <summary>Turns HTML into the plain text a TextView would show: tags dropped, breaks kept, entities decoded.</summary>
     public static class Html
     {
@@ -144,8 +142,6 @@ namespace Android.Animation
     public class Animator : Java.Lang.Object
     {
         public event EventHandler AnimationEnd;
-        public event EventHandler AnimationStart;
-        internal void RaiseStart() => AnimationStart?.Invoke(this, EventArgs.Empty);
         internal void RaiseEnd() => AnimationEnd?.Invoke(this, EventArgs.Empty);
     }
 
@@ -164,7 +160,6 @@ namespace Android.Animation
         public void Start()
         {
             running = true;
-            RaiseStart();
             Frame(values[0]);
             Device.Current.Loop.Post(() =>
             {

@@ -64,10 +64,8 @@ namespace Android.Print
 
     public abstract class PrintDocumentAdapter : Java.Lang.Object
     {
-        public virtual void OnStart() { }
         public abstract void OnLayout(PrintAttributes oldAttributes, PrintAttributes newAttributes, CancellationSignal cancellationSignal, LayoutResultCallback callback, Bundle extras);
         public abstract void OnWrite(PageRange[] pages, ParcelFileDescriptor destination, CancellationSignal cancellationSignal, WriteResultCallback callback);
-        public virtual void OnFinish() { }
 
         public class LayoutResultCallback : Java.Lang.Object
         {
@@ -83,7 +81,7 @@ namespace Android.Print
         }
     }
 
-    /// <summary>Drives the adapter as the print service does: start, layout, write into &lt;data&gt;/printed/, finish.</summary>
+    /// <summary>Drives the adapter as the print service does: layout, then write into &lt;data&gt;/printed/.</summary>
     public class PrintManager : Java.Lang.Object
     {
         public PrintJob Print(string printJobName, PrintDocumentAdapter documentAdapter, PrintAttributes attributes)
@@ -92,7 +90,6 @@ namespace Android.Print
             device.Cover();
             device.Loop.Post(() =>
             {
-                documentAdapter.OnStart();
                 bool laidOut = false, written = false;
                 documentAdapter.OnLayout(null, attributes ?? new PrintAttributes(), new CancellationSignal(),
                     new PrintDocumentAdapter.LayoutResultCallback { Done = ok => laidOut = ok }, new Bundle());
@@ -100,8 +97,7 @@ namespace Android.Print
                 if (laidOut)
                     documentAdapter.OnWrite(new[] { PageRange.AllPages }, new ParcelFileDescriptor(path), new CancellationSignal(),
                         new PrintDocumentAdapter.WriteResultCallback { Done = ok => written = ok });
-                documentAdapter.OnFinish();
-                if (written) device.Printed.Add(path);
+                if (written) device.PrintedFiles.Add(path);
                 else { System.IO.File.Delete(path); device.PrintFailures.Add(printJobName); }
             });
             return new PrintJob();

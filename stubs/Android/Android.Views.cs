@@ -149,8 +149,6 @@ namespace Android.Views
 
         internal View Root() { var v = this; while (v.parent != null) v = v.parent; return v; }
         internal void Changed() => Device.Current?.Loop.MarkDirty();
-        protected virtual void OnFinishInflate() { }
-        internal void FinishInflate() => OnFinishInflate();
 
         /// <summary>What the screen line shows for this view besides its id and type; null when it shows nothing.</summary>
         internal virtual string Describe()

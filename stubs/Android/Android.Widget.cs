@@ -44,7 +44,6 @@ namespace Android.Widget
                 text = v;
                 Changed();
                 TextChanged?.Invoke(this, new TextChangedEventArgs());
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
             }
         }
 
@@ -56,7 +55,6 @@ namespace Android.Widget
         public PaintFlags PaintFlags { get; set; }
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
-        public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
         public void SetTextColor(Color color) { }

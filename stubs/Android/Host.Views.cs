@@ -138,7 +138,6 @@ namespace AndroidStandIn
                 throw new InflateException("Binary XML file: Error inflating class " + e.Name.LocalName + ": " + ex.InnerException?.Message);
             }
             if (view is ViewGroup g) AddChildren(context, g, e);
-            view.FinishInflate();
             return view;
         }
 

@@ -77,7 +77,6 @@ namespace AndroidStandIn
         public IReadOnlyList<DeviceDialog> OpenDialogs => Ui(() => Dialogs.ToList());
         public Activity CurrentActivity => Ui(() => Top);
         public IReadOnlyList<Activity> Activities => Ui(() => Stack.ToList());
-        internal List<string> Printed => PrintedFiles;
         internal Activity Top => Stack.LastOrDefault(a => !a.Finishing) ?? Stack.LastOrDefault();
 
         Device(string dataDir, Assembly app)

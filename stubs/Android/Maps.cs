@@ -116,10 +116,8 @@ namespace Android.Gms.Maps
 
         public event EventHandler<CameraChangeEventArgs> CameraChange;
         public event EventHandler<MapClickEventArgs> MapClick;
-        public event EventHandler<MarkerClickEventArgs> MarkerClick;
         public event EventHandler<MarkerDragStartEventArgs> MarkerDragStart;
         public event EventHandler<MarkerDragEventArgs> MarkerDrag;
-        public event EventHandler<MarkerDragEndEventArgs> MarkerDragEnd;
         public event EventHandler<MyLocationChangeEventArgs> MyLocationChange;
 
         public void SetOnMarkerClickListener(IOnMarkerClickListener listener) { markerListener = listener; }
@@ -160,12 +158,6 @@ namespace Android.Gms.Maps
         internal void TapMarker(Marker marker)
         {
             bool handled = markerListener?.OnMarkerClick(marker) ?? false;
-            if (!handled && MarkerClick != null)
-            {
-                var args = new MarkerClickEventArgs();
-                MarkerClick(this, args);
-                handled = args.Handled;
-            }
             if (!handled) MoveCamera(CameraUpdateFactory.NewLatLng(marker.Position));
         }
 
@@ -178,7 +170,6 @@ namespace Android.Gms.Maps
             MarkerDragStart?.Invoke(this, new MarkerDragStartEventArgs(marker));
             marker.Position = to;
             MarkerDrag?.Invoke(this, new MarkerDragEventArgs(marker));
-            MarkerDragEnd?.Invoke(this, new MarkerDragEndEventArgs());
             return true;
         }
 
@@ -193,11 +184,6 @@ namespace Android.Gms.Maps
 
         public class MapClickEventArgs : EventArgs { }
 
-        public class MarkerClickEventArgs : EventArgs
-        {
-            public bool Handled { get; set; } = true;
-        }
-
         public class MarkerDragStartEventArgs : EventArgs
         {
             public MarkerDragStartEventArgs(Marker marker) { Marker = marker; }
@@ -209,8 +195,6 @@ namespace Android.Gms.Maps
             public MarkerDragEventArgs(Marker marker) { Marker = marker; }
             public Marker Marker { get; }
         }
-
-        public class MarkerDragEndEventArgs : EventArgs { }
 
         public class MyLocationChangeEventArgs : EventArgs
         {

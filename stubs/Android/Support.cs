@@ -59,18 +59,12 @@ namespace Android.Support.V4.App
         public View View { get; internal set; }
         public FragmentManager ChildFragmentManager => child ?? (child = new FragmentManager(Activity, this) { State = State });
 
-        public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnViewCreated(View view, Bundle savedInstanceState) { }
-        public virtual void OnActivityCreated(Bundle savedInstanceState) { }
-        public virtual void OnStart() { }
         public virtual void OnResume() { }
         public virtual void OnPause() { }
-        public virtual void OnStop() { }
-        public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
-        public virtual void OnDetach() { }
         public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnLowMemory() { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
@@ -163,7 +157,6 @@ namespace Android.Support.V4.App
                     case FragmentState.Initializing:
                         f.Activity = activity;
                         f.ParentFragment = parent;
-                        f.OnAttach(activity);
                         f.OnCreate(null);
                         break;
                     case FragmentState.Created:
@@ -174,9 +167,7 @@ namespace Android.Support.V4.App
                             container?.AddView(f.View);
                             f.OnViewCreated(f.View, null);
                         }
-                        f.OnActivityCreated(null);
                         break;
-                    case FragmentState.ActivityCreated: f.OnStart(); break;
                     case FragmentState.Started: f.OnResume(); break;
                 }
                 f.State++;
@@ -188,15 +179,12 @@ namespace Android.Support.V4.App
                 switch (f.State)
                 {
                     case FragmentState.Resumed: f.OnPause(); break;
-                    case FragmentState.Started: f.OnStop(); break;
                     case FragmentState.ActivityCreated:
-                        f.OnDestroyView();
                         f.View?.Parent?.RemoveView(f.View);
                         f.View = null;
                         break;
                     case FragmentState.Created:
                         f.OnDestroy();
-                        f.OnDetach();
                         f.Activity = null;
                         f.ParentFragment = null;
                         break;
@@ -382,7 +370,6 @@ namespace Android.Support.V4.Widget
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
 
         public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
-        public event EventHandler<DrawerOpenedEventArgs> DrawerOpened;
 
         internal bool IsDrawer(View child) => child.Attrs?["layout_gravity"] != null || children.IndexOf(child) > 0;
         internal override bool ChildHidden(View child) => IsDrawer(child) && !open.Contains(child);
@@ -394,7 +381,6 @@ namespace Android.Support.V4.Widget
         {
             if (!open.Add(drawer)) return;
             Changed();
-            Device.Current.Loop.Post(() => DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs()));
         }
 
         public void CloseDrawer(View drawer)
@@ -407,8 +393,6 @@ namespace Android.Support.V4.Widget
         internal void CloseDrawers() { foreach (var d in open.ToList()) CloseDrawer(d); }
 
         public class DrawerClosedEventArgs : EventArgs { }
-
-        public class DrawerOpenedEventArgs : EventArgs { }
     }
 
     public class SwipeRefreshLayout : ViewGroup

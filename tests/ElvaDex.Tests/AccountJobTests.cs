@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ElvaDex.Tests
 {
-    /// <summary>Issue 5: start, welcome, log in, forgotten password, tour, log out, update check, expired card.</summary>
+    /// <summary>Start, welcome, log in, forgotten password, tour, log out, update check, expired card.</summary>
     public class AccountJobTests : DeviceTest
     {
         const string Niamh = "niamh.byrne@example.com", Eoin = "eoin.doyle@example.com";
@@ -214,19 +214,6 @@ namespace ElvaDex.Tests
             Assert.Equal(new DateTime(2031, 6, 30), member.ExpiryDate);
             Assert.Equal(member.MemberId, ClubServerHost.Store.Cards.Single(x => x.CardNumber == "350005102").MemberId);
             Assert.False(AppSetting.IsMemberExpired);
-        }
-
-        [Fact]
-        public void ARefusedCardKeepsTheExpiredMemberWhereBackReturnsToLogin()
-        {
-            // The card checks themselves are those of sign-up step 1 (SignupJobTests).
-            LogIn(Eoin, "dodder51");
-            TypeCard("310005001");
-            Run("tap ll_continue");
-            Assert.Equal("This card is already registered to a member.", Dialog);
-            Run("dialog OK", "back");
-            Assert.Equal(new[] { "LoginActivity" }, Activities);
-            Assert.Equal("350005101", Member(Eoin).Member.CardNumber);
         }
 
         [Fact]

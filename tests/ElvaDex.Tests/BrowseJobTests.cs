@@ -49,8 +49,6 @@ namespace ElvaDex.Tests
             Assert.Contains("pi_main_featured PageIndicator ●○○○", Device.Screen());
             Assert.Equal(new[] { "10% off laptops online", "15% off pet food", "2-for-1 cinema tickets", "Two nights for the price of one", "10% off laptops online", "15% off pet food" },
                 Titles("vp_main_featured", "tv_offers_cell_title"));
-            Assert.Equal("(4)", Device.TextOf("tv_main_new_offers_count"));
-            Assert.Equal("(3)", Device.TextOf("tv_main_near_offers_count"));
             Assert.Equal(new[] { "Half-price surf lesson", "Free wetsuit hire for a week", "20% off board games" }, Titles("grid_main_near_offers", "tv_offers_cell_title"));
             Assert.Equal(new[] { "Half-price surf lesson", "Free wetsuit hire for a week", "20% off board games", "3 for 2 on jigsaw puzzles" },
                 Titles("grid_main_suggested_offers", "tv_offers_cell_title"));

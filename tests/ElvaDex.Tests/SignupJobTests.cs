@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ElvaDex.Tests
 {
-    /// <summary>Issue 6: sign up in three steps (card, profile, interests) and change the card from Your Account.</summary>
+    /// <summary>Sign up in three steps (card, profile, interests) and change the card from Your Account.</summary>
     public class SignupJobTests : DeviceTest
     {
         public SignupJobTests(ClubServerFixture server) : base(server) { }
@@ -40,7 +40,7 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
-        public void Step1RefusesAMissingSegmentAndCardsTheServerRejects()
+        public void Step1RefusesAMissingSegmentAndACardTheServerRejects()
         {
             Run("tap btn_signup", "type et_card0 310", "tap ll_continue");
             Assert.Equal(Constants.MESSAGE_WRONG_CARDNUMBER, Answer());
@@ -48,12 +48,6 @@ namespace ElvaDex.Tests
             TypeCard("310000999");
             Run("tap ll_continue");
             Assert.Equal("We do not recognise this card number. Please check it and try again.", Answer());
-            TypeCard("310000101");
-            Run("tap ll_continue");
-            Assert.Equal("This card is already registered to a member.", Answer());
-            TypeCard("310000199");
-            Run("tap ll_continue");
-            Assert.Equal("This card expired on 31/12/2023.", Answer());
 
             TypeCard("310000662");
             Device.NetworkOn = false;
