@@ -57,8 +57,8 @@ namespace ElvaDex
 
         public static string _exclusiveSubCategoriesString;
         /// <summary>
-        /// The refresh flag is skipped when the count matches and each new entry is a substring of
-        /// the old string, so "1,2" to "2,1" does not refresh, nor does "12" to "2".
+        /// The refresh flag is skipped when the new list holds the same entries as the old one, in
+        /// any order, so "1,2" to "2,1" does not refresh.
         /// </summary>
         public static string ExclusiveSubCategoriesString
         {
@@ -82,7 +82,7 @@ namespace ElvaDex
                         {
                             foreach (var cat in cats2)
                             {
-                                if (!ExclusiveSubCategoriesString.Contains(cat))
+                                if (cats1.Count(x => x == cat) != cats2.Count(x => x == cat))
                                 {
                                     isChanged = true;
                                     break;

@@ -406,7 +406,7 @@ namespace ElvaDex
                 if (showMessage)
                 {
                     DialogsHelper.HideLoading();
-                    DialogsHelper.Alert(e.StackTrace.ToString(), "ElvaDex");
+                    DialogsHelper.Alert(Constants.MESSAGE_NETWORK_ERROR, "ElvaDex");
                 }
 
                 AppSetting.Email = "";
@@ -779,9 +779,11 @@ namespace ElvaDex
                 return;
 
             // A null Favourited is treated as false, so the first toggle always sets it to true.
+            // A toggle that fails (offline or refused) is put back.
             offer.Favourited = !(offer.Favourited == true);
             // LocationId.Value throws if the offer has an OfferId but no LocationId.
-            await BroadcastFavourite(offer.OfferId.Value, offer.LocationId.Value, offer.Favourited == true);
+            if (!await BroadcastFavourite(offer.OfferId.Value, offer.LocationId.Value, offer.Favourited == true))
+                offer.Favourited = !(offer.Favourited == true);
         }
 
         public static async Task<bool> ToggleFavourite(this CM_OfferDTO offer)
@@ -791,6 +793,8 @@ namespace ElvaDex
 
             offer.Favourite = !(offer.Favourite == true);
             var result = await BroadcastFavourite(offer.OfferId.Value, offer.LocationId.Value, offer.Favourite == true);
+            if (!result)
+                offer.Favourite = !(offer.Favourite == true);
 
             return result;
         }
@@ -803,15 +807,6 @@ namespace ElvaDex
                 DialogsHelper.Alert(Constants.MESSAGE_OFFLINE, "ElvaDex");
                 return false;
             }
-
-            // The cached lists are updated before the server call, so the UI shows the change at
-            // once. On failure the caller's model and these lists are not rolled back.
-            FeaturedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
-            NewOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
-            NearOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
-            SuggestedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
-            SavedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
-            AllOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
 
             DialogsHelper.ShowLoading(favourite ? "Adding to Favourites" : "Removing from Favourites");
             try
@@ -838,6 +833,15 @@ namespace ElvaDex
                 DialogsHelper.Alert(Constants.MESSAGE_NETWORK_ERROR, "ElvaDex");
                 return false;
             }
+
+            // The cached lists are updated once the server has toggled, so a failed call leaves
+            // them as they were; the caller puts its own model back.
+            FeaturedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            NewOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            NearOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            SuggestedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            SavedOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
+            AllOfferList.Where(x => x.EqualOfferId(offerId)).ToList().ForEach((x) => x.Favourited = favourite);
 
             return true;
         }

@@ -24,7 +24,7 @@ namespace ElvaDex
         private static Regex CreateValidEmailRegex()
 		{
 			string validEmailPattern = @"^(?!\.)(""([^""\r\\]|\\[""\r\\])*""|" // https://stackoverflow.com/questions/201323/how-to-validate-an-email-address-using-a-regular-expression
-				+ @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)*)(?<!\.)@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
+				+ @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)+)(?<!\.)@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
 
 			Regex regex = new Regex(validEmailPattern, RegexOptions.IgnoreCase);
 

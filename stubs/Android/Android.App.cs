@@ -64,7 +64,7 @@ namespace Android.App
         protected virtual void OnPause() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
-        public virtual void OnSaveInstanceState(Bundle outState, PersistableBundle outPersistentState) { }
+        protected virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnLowMemory() { }
         public virtual void OnBackPressed() => Finish();
 

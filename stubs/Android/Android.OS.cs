@@ -17,8 +17,15 @@ namespace Android.Runtime
 
 namespace Android.OS
 {
-    public class Bundle : Java.Lang.Object { }
-    public class PersistableBundle : Java.Lang.Object { }
+    /// <summary>Keys and values, as a fragment's arguments hold them.</summary>
+    public class Bundle : Java.Lang.Object
+    {
+        readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+        public void PutString(string key, string value) => values[key] = value;
+        public void PutInt(string key, int value) => values[key] = value;
+        public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+        public int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
+    }
 
     public enum BuildVersionCodes { P = 28 }
 

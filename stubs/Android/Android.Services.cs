@@ -78,6 +78,7 @@ namespace Android.Print
         {
             internal Action<bool> Done;
             public virtual void OnWriteFinished(PageRange[] pages) => Done(true);
+            public virtual void OnWriteFailed(string error) => Done(false);
         }
     }
 
@@ -90,15 +91,18 @@ namespace Android.Print
             device.Cover();
             device.Loop.Post(() =>
             {
-                bool laidOut = false, written = false;
+                bool laidOut = false;
+                bool? written = null;
                 documentAdapter.OnLayout(null, attributes ?? new PrintAttributes(), new CancellationSignal(),
                     new PrintDocumentAdapter.LayoutResultCallback { Done = ok => laidOut = ok }, new Bundle());
                 string path = device.NewPrintPath(printJobName);
                 if (laidOut)
                     documentAdapter.OnWrite(new[] { PageRange.AllPages }, new ParcelFileDescriptor(path), new CancellationSignal(),
                         new PrintDocumentAdapter.WriteResultCallback { Done = ok => written = ok });
-                if (written) device.PrintedFiles.Add(path);
-                else { System.IO.File.Delete(path); device.PrintFailures.Add(printJobName); }
+                if (written == true) device.PrintedFiles.Add(path);
+                else System.IO.File.Delete(path);
+                // A job whose write never answers stays pending, as on a phone: it neither prints nor fails.
+                if (!laidOut || written == false) device.PrintFailures.Add(printJobName);
             });
             return new PrintJob();
         }

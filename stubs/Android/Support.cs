@@ -54,6 +54,7 @@ namespace Android.Support.V4.App
         public Fragment() { }
 
         public FragmentActivity Activity { get; internal set; }
+        public Bundle Arguments { get; set; }
         public Context Context => Activity;
         public Fragment ParentFragment { get; internal set; }
         public View View { get; internal set; }

@@ -3,11 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using ClubWebApi;
 using Enums;
@@ -162,15 +160,14 @@ namespace ClubServer
             return record == null ? null : new TupleOfStringAndIEnumerableOfInt32 { M_Item2 = new ObservableCollection<int>(record.ExcludedCategories) };
         }
 
-        /// <summary>The app sends the sub categories the member ticked; the member excludes every other one.</summary>
+        /// <summary>The app sends the sub categories the member excludes (the ones left unticked).</summary>
         public SaveStatusDTO UpdateCategoryExclusions(Guid memberId, string categoryIds)
         {
             var record = Find(memberId);
             if (record == null)
                 return Failure("We could not find your account.");
 
-            var ticked = Ids(categoryIds);
-            record.ExcludedCategories = Enum.GetValues<CategoryType>().Where(IsSubCategory).Select(x => (int)x).Where(x => !ticked.Contains(x)).ToList();
+            record.ExcludedCategories = Ids(categoryIds);
             return Success();
         }
 
@@ -520,12 +517,6 @@ namespace ClubServer
         {
             var locations = Merchant(offer).Locations;
             return locations.FirstOrDefault(x => x.Id == locationId) ?? locations.FirstOrDefault();
-        }
-
-        private static bool IsSubCategory(CategoryType category)
-        {
-            var display = typeof(CategoryType).GetField(category.ToString()).GetCustomAttribute<DisplayAttribute>();
-            return display?.GroupName?.Contains("1") == true;
         }
 
         private static List<int> Ids(string commaList)

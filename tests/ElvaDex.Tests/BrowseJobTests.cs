@@ -131,6 +131,10 @@ namespace ElvaDex.Tests
             Run("tap lvNavCategory", "item gridCategories 16");
             Assert.Equal("Services", Device.TextOf("tvSectionTitle1"));
             Assert.Equal(new[] { "£20 off a full service", "Free tyre safety check" }, Titles("listviewOffers", "lblOfferName"));
+            var pager = Device.FindView<Android.Support.V4.View.ViewPager>("vpFeatured");    // the carousel slides one card a tick
+            for (int waited = 0; Device.Ui(() => pager.CurrentItem) == 1 && waited < 7000; waited += 100)
+                Run("wait 100");
+            Assert.Equal(2, Device.Ui(() => pager.CurrentItem));
 
             Run("tap lvNavCategory", "item gridCategories 0");
             Assert.Equal("OffersActivity", Activity);
@@ -183,6 +187,7 @@ namespace ElvaDex.Tests
         {
             Home();
             Run("tap bt_main_see_all_near_offers", "tap tvListViewMode");
+            Assert.Equal(180, Device.Ui(() => ((Android.Widget.RelativeLayout.LayoutParams)Device.FindView("lvMapPane").LayoutParameters).TopMargin));    // 60dp: over the carousel
             var screen = Device.Screen();
             Assert.Contains("mapView MapView camera=(53.275,-9.05) zoom=14", screen);
             Assert.Equal(6, Regex.Matches(screen, "marker #\\d").Count);

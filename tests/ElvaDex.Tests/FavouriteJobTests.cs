@@ -82,6 +82,7 @@ namespace ElvaDex.Tests
             Assert.False(ServerKeeps(2));
 
             Run("dialog OK", "network on");
+            Assert.Equal("Add to Favourites", Text("tvAddToFavourites"));
             ClubServerHost.Store.Offers.RemoveAll(x => x.OfferId == 2);
             Run("tap lvAddButton");
             Assert.Equal("We could not find this offer.", Dialog);

@@ -126,6 +126,19 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
+        public void WithoutADeviceFixLocateSaysNothingAndAPlaceFoundDrawsTheFirstPin()
+        {
+            LogIn();
+            Run("tap lvGetStarted");
+            Menu("side_menu_location");
+            Run("tap map_row_locate");
+            Assert.Empty(Device.Toasts);
+            Run("check map_setting_chk_live_location", "type map_search_bar_ev_search Dublin", "enter map_search_bar_ev_search");
+            Assert.Empty(Device.OpenDialogs);
+            Assert.Contains("marker #0 (53.3498,-6.2603)", Device.Screen());
+        }
+
+        [Fact]
         public void TheDistanceUnitIsSavedOnLeavingShownOnTheProfileAndSentWithSearches()
         {
             ToHome();
@@ -157,6 +170,19 @@ namespace ElvaDex.Tests
             Assert.Equal(new[] { 110, 115, 117, 126 }, Member(Ben).ExcludedCategories.OrderBy(x => x));
             Menu("side_menu_dashboard");
             Assert.DoesNotContain("Second pair of shoes half price", Between("tv_main_suggested_offers_count", "bt_main_see_all_suggested_offers"));
+        }
+
+        [Fact]
+        public void TickingTheOnlyExcludedInterestSavesNoExclusionsAndBringsItsOffersBack()
+        {
+            Member(Ben).ExcludedCategories = new System.Collections.Generic.List<int> { (int)CategoryType.Shoes };
+            ToHome(Ben, "lighthouse9");
+            Assert.DoesNotContain("Second pair of shoes half price", Between("tv_main_suggested_offers_count", "bt_main_see_all_suggested_offers"));
+            Menu("side_menu_categories");
+            Run("item gridCategories 10", "tap lvActionBar");
+            Assert.Empty(Member(Ben).ExcludedCategories);
+            Menu("side_menu_dashboard");
+            Assert.Contains("Second pair of shoes half price", Between("tv_main_suggested_offers_count", "bt_main_see_all_suggested_offers"));
         }
 
         [Fact]
@@ -283,6 +309,10 @@ namespace ElvaDex.Tests
             Run("type contact_contact_us_ev_comment Hello", "network off");
             Assert.Equal(Constants.MESSAGE_OFFLINE, Alert("tap contact_contact_us_row_send"));
             Assert.Empty(ClubServerHost.Store.ContactMessages);
+            ClubServerHost.Store.ContactMessages = null;    // the server fails the request
+            Run("network on");
+            Assert.Equal(Constants.MESSAGE_NETWORK_ERROR, Alert("tap contact_contact_us_row_send"));
+            Assert.Null(Device.Loading);
         }
 
         [Fact]
@@ -312,6 +342,10 @@ namespace ElvaDex.Tests
             Run("type contact_suggest_venue_ev_venue_location Belfast", "network off");
             Assert.Equal(Constants.MESSAGE_OFFLINE, Alert("tap contact_suggest_venue_row_send"));
             Assert.Empty(ClubServerHost.Store.VenueSuggestions);
+            ClubServerHost.Store.VenueSuggestions = null;    // the server fails the request
+            Run("network on");
+            Assert.Equal(Constants.MESSAGE_NETWORK_ERROR, Alert("tap contact_suggest_venue_row_send"));
+            Assert.Null(Device.Loading);
         }
 
         [Fact]

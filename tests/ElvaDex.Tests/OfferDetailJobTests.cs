@@ -46,6 +46,18 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
+        public void AnOfferWhosePlaceHasNoCoordinatesShowsItsOtherPlace()
+        {
+            var belfast = ClubServerHost.Store.Merchants.Single(x => x.Id == 1).Locations.Single(x => x.Id == 1);
+            belfast.Lat = belfast.Lng = null;
+            LogInToHome();
+            Open("full-price clothing");
+            Assert.Empty(Device.OpenDialogs);
+            Assert.True(Shown("lvContentPane"));
+            Assert.StartsWith("48 Grafton Street\nDublin", Text("tvAddress"));
+        }
+
+        [Fact]
         public void ASearchFromTheDetailGoesBackToTheOffersList()
         {
             LogInToHome();

@@ -29,7 +29,12 @@ namespace ElvaDex.Tests
             Assert.NotEqual(time, Text("tv_date"));
             Assert.True(LastVisit.OfferId == 1 && !LastVisit.ViewOnly && LastVisit.RedButtonClicked);
 
-            Run("back", "dialog Close", "back");
+            var clock = Device.FindView<Android.Widget.TextView>("tv_date");    // the card's clock stops with the card
+            Run("back", "dialog Close");
+            time = Device.Ui(() => clock.Text);
+            Run("wait 1200");
+            Assert.Equal(time, Device.Ui(() => clock.Text));
+            Run("back");
             Open("laptops");    // WebDiscountCode
             Run("tap lvUseButton");
             Assert.Equal("RedemptionActivity", Activity);
@@ -67,6 +72,7 @@ namespace ElvaDex.Tests
 
             Run("back", "dialog Close", "back");
             Open("cinema");    // PrintVoucher: the pane hands the voucher to the print service
+            Assert.Contains("ivUseButtonIcon ImageView img=icon_typebutton_buy1get1_image", Device.Screen());
             Run("tap lvRedemptionLine");
             Assert.Equal(new[] { "Print Job Name" }, Device.PrintFailures);
             Assert.Equal("Total Savings", Device.OpenDialogs.Single().Title);

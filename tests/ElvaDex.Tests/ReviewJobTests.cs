@@ -42,6 +42,19 @@ namespace ElvaDex.Tests
         }
 
         [Fact]
+        public void AnUndatedLongReviewIsListedAndReadMoreShowsItWhole()
+        {
+            var text = string.Concat(Enumerable.Repeat("Friendly staff and a real discount at the till. ", 5));
+            ClubServerHost.Store.Ratings.Add(new CM_Offerratings { OfferId = 1, Rating = 4, RatingText = text, IsPublished = true, MemberName = "Ben Carter" });
+            LogInToHome();
+            Open("full-price clothing");
+            Assert.Equal(3, Device.Ui(() => Device.FindView<Android.Widget.ListView>("listviewReviews").Adapter.Count));
+            Assert.DoesNotContain(text, Device.Screen());
+            Run("tap tv_read_more");
+            Assert.Contains(text, Device.Screen());
+        }
+
+        [Fact]
         public void AReviewOfflineOrRefusedStaysOnTheReviewScreen()
         {
             LogInToHome();

@@ -7,14 +7,19 @@ namespace ElvaDex.Droid
 {
     /// <summary>
     /// Pager page that shows one background image loaded from the URL given at construction. The
-    /// URL is held only in a field, so a copy that the system re-creates gets no URL.
+    /// URL is kept in the fragment's arguments, so a copy that the system re-creates has it too.
     /// </summary>
     public class BkgndImageFragment : Android.Support.V4.App.Fragment
     {
-        private string ImageUrl;
+        private string ImageUrl => Arguments.GetString("ImageUrl");
+        public BkgndImageFragment()
+        {
+        }
+
         public BkgndImageFragment(string imageUrl)
         {
-            ImageUrl = imageUrl;
+            Arguments = new Bundle();
+            Arguments.PutString("ImageUrl", imageUrl);
         }
 
         private ImageView ivBkgnd;

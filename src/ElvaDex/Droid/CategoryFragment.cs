@@ -107,12 +107,12 @@ namespace ElvaDex.Droid
 
                 if (IsSubCategories)
                 {
-                    // Builds a comma list of the ticked category ids, for example ticked 3 and 7
-                    // gives "3,7". No ticks gives an empty string.
+                    // Builds a comma list of the unticked category ids, for example unticked 3
+                    // and 7 gives "3,7". Everything ticked gives an empty string.
                     var sExcludedCatIDs = "";
-                    // The server call is named for exclusions, but the ids sent are the ticked
-                    // ones, while ExclusiveSubCategories below stores the unticked ones.
-                    var excludeList = CategoryList.Where(x => x.IsSelected)?.Select(x => x.Category)?.ToList();
+                    // The ids sent are the unticked ones, the same list ExclusiveSubCategories
+                    // stores below.
+                    var excludeList = CategoryList.Where(x => !x.IsSelected)?.Select(x => x.Category)?.ToList();
 
                     if (excludeList != null)
                     {
@@ -292,8 +292,7 @@ namespace ElvaDex.Droid
 
             if (filters == null)
             {
-                // This may still be null. It is read only when !IsSignup && IsSubCategories, so a
-                // null here in that case throws.
+                // Never null: with nothing stored locally this is an empty list.
                 filters = AppSetting.ExclusiveSubCategories;
             }
 

@@ -102,7 +102,7 @@ namespace ElvaDex.Droid
             Resource.Drawable.icon_typebutton_voucher_image,
             Resource.Drawable.icon_typebutton_coupon_code_whitebg_image,
             Resource.Drawable.icon_typebutton_instant_win_image,
-            Resource.Drawable.icon_typebutton_instant_win_image,
+            Resource.Drawable.icon_typebutton_buy1get1_image,
             Resource.Drawable.icon_typebutton_coupon_code_whitebg_image,
             0,
             Resource.Drawable.icon_typebutton_instant_win_image,

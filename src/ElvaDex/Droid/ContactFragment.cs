@@ -90,7 +90,13 @@ namespace ElvaDex.Droid
 					contactUsObject.Message = evComment.Text.Trim ();
 					contactUsObject.Telephone = evTelephone.Text.Trim ();
 					contactUsObject.MemberId = AppSetting.Member.MemberId.ToString ();
-					await ClubWebApi.MemberClient.Instance.ContactUsAsync (contactUsObject);
+					try {
+						await ClubWebApi.MemberClient.Instance.ContactUsAsync (contactUsObject);
+					} catch {
+						DialogsHelper.HideLoading ();
+						DialogsHelper.Alert (Constants.MESSAGE_NETWORK_ERROR, "ElvaDex");
+						return;
+					}
 					DialogsHelper.HideLoading ();
 					// The fields are cleared only after the alert is dismissed. The member's
 					// details are not put back, so the next message starts with blank fields.

@@ -32,7 +32,7 @@ namespace ElvaDex.Droid
 
         private void Initialize()
         {
-            FragmentTransaction fragTransaction = this.SupportFragmentManager.BeginTransaction();
+            Android.Support.V4.App.FragmentTransaction fragTransaction = this.SupportFragmentManager.BeginTransaction();
             // Replace rather than Add, so the frame holds only one favourites fragment.
             fragTransaction.Replace(Resource.Id.holder_frame, fragFavourites);
             fragTransaction.Commit();

@@ -173,9 +173,9 @@ namespace ElvaDex.Droid
             currentFrag = fragment;
 
             var fragTransaction = SupportFragmentManager.BeginTransaction();
-            fragTransaction.Replace(Resource.Id.frag_home_content, fragment);
-            // Custom animations are set after Replace, so this replace does not use them.
+            // Custom animations are set before Replace, so this replace uses them.
             fragTransaction.SetCustomAnimations(Resource.Animation.push_up_fade_in, Resource.Animation.push_up_fade_out);
+            fragTransaction.Replace(Resource.Id.frag_home_content, fragment);
             fragTransaction.Commit();
         }
 

@@ -16,6 +16,7 @@ using Android.Graphics;
 using Android.Views.InputMethods;
 using Android.Support.V4.View;
 using ClubWebApi;
+using Newtonsoft.Json;
 using Android.Support.V4.Widget;
 using Java.Lang;
 using Android.Support.V4.App;
@@ -904,13 +905,19 @@ namespace ElvaDex.Droid
 		#endregion
 
 		#region Constructors
+		public BigOfferFragment()
+		{
+		}
+
 		/// <summary>
-		/// The offer is kept only in a field, so it is not in the fragment's arguments when the
-		/// fragment is recreated.
+		/// The offer is also kept in the fragment's arguments, so a fragment the system recreates
+		/// reads it back in OnViewCreated.
 		/// </summary>
 		public BigOfferFragment(ShortOfferModel offerData)
 		{
 			OfferData = offerData;			
+			Arguments = new Bundle();
+			Arguments.PutString("OfferData", JsonConvert.SerializeObject(offerData));
 		}
 		#endregion
 
@@ -923,6 +930,8 @@ namespace ElvaDex.Droid
 		public override void OnViewCreated(View view, Bundle savedInstanceState)
 		{
 			base.OnViewCreated(view, savedInstanceState);
+
+			OfferData = OfferData ?? JsonConvert.DeserializeObject<ShortOfferModel>(Arguments.GetString("OfferData"));
 
 			//init controls
 			ivBkgnd = view.FindViewById<ImageView>(Resource.Id.iv_offers_cell_offer);

@@ -90,7 +90,7 @@ namespace ElvaDex.Droid
             {
                 Android.Widget.EditText input = new Android.Widget.EditText(this);
                 input.Hint = "Enter Email Address";
-                input.InputType = Android.Text.InputTypes.TextVariationEmailAddress;
+                input.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationEmailAddress;
                 input.SetSingleLine();
 
                 FrameLayout container = new FrameLayout(this);
@@ -138,7 +138,7 @@ namespace ElvaDex.Droid
                         }
                         else
                         {
-                            DialogsHelper.Alert(result.ErrorMessage ?? "", "Failed");
+                            DialogsHelper.Alert(result?.ErrorMessage ?? "", "Failed");
                         }
                     }
                     catch 

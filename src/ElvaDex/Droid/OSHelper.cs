@@ -272,10 +272,12 @@ namespace ElvaDex.Droid
                 catch (FileNotFoundException ee)
                 {
                     System.Console.WriteLine(ee.Message);
+                    callback.OnWriteFailed(ee.Message);
                 }
                 catch (System.Exception ex)
                 {
                     System.Console.WriteLine(ex.Message);
+                    callback.OnWriteFailed(ex.Message);
                 }
                 finally
                 {

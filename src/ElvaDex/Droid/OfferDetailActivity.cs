@@ -397,6 +397,8 @@ namespace ElvaDex.Droid
 		{
 			base.OnResume ();
 			mapView.OnResume();
+			if (pageIndicator.DotCount > 1)
+				AutoSlideTimer.Start ();
 				
 			// A review that was just submitted takes priority over the savings prompt on this
 			// resume.
@@ -416,7 +418,7 @@ namespace ElvaDex.Droid
 		protected override void OnPause ()
 		{
 			// The timer is stopped before the activity pauses so it does not page a view that is
-			// not showing.
+			// not showing; OnResume starts it again.
 			AutoSlideTimer.Stop();
 			base.OnPause ();
 			mapView.OnPause();
@@ -428,9 +430,9 @@ namespace ElvaDex.Droid
 			mapView.OnDestroy();
 		}
 
-		public override void OnSaveInstanceState(Bundle outState, PersistableBundle outPersistentState)
+		protected override void OnSaveInstanceState(Bundle outState)
 		{
-			base.OnSaveInstanceState(outState, outPersistentState);
+			base.OnSaveInstanceState(outState);
 			mapView.OnSaveInstanceState(outState);
 		}
 
@@ -646,7 +648,8 @@ namespace ElvaDex.Droid
 			// Drops locations without coordinates and sorts the rest by city. The spinner indices
 			// and map markers depend on this filtered order, so it must run before the spinner
 			// list is built.
-			OfferData.Locations = new System.Collections.ObjectModel.ObservableCollection<CM_Merchantlocations> (OfferData.Locations.Where (x => 
+			if (OfferData.Locations != null)
+				OfferData.Locations = new System.Collections.ObjectModel.ObservableCollection<CM_Merchantlocations> (OfferData.Locations.Where (x => 
 				(!string.IsNullOrEmpty (x.Lat)) && (!string.IsNullOrEmpty (x.Lng))).OrderBy (x => x.City));
 			SelectedLocationId = OfferData.LocationId.Value;
 
@@ -660,8 +663,8 @@ namespace ElvaDex.Droid
 			else
 			{
 				// The offer's own location is looked up after filtering; if it had no coordinates
-				// this yields null.
-				var location = OfferData.Locations.Where (x => x.Id == OfferData.LocationId).FirstOrDefault ();
+				// the first usable location is shown instead.
+				var location = OfferData.Locations.Where (x => x.Id == OfferData.LocationId).FirstOrDefault () ?? OfferData.Locations.First ();
 
 				RefreshAddress (location);
 
@@ -743,8 +746,9 @@ namespace ElvaDex.Droid
 
 				if (!hide)
 				{
-					// Only published reviews with a rating are listed, oldest first.
-					adtReviews.ItemList = OfferData.Ratings.OrderBy (x => x.AddedDate.Value).Where (x => (x.IsPublished == true) && x.Rating.HasValue).Select(x => new ReviewModel(x, true)).ToList();
+					// Only published reviews with a rating are listed, oldest first (undated ones
+					// first of all).
+					adtReviews.ItemList = OfferData.Ratings.OrderBy (x => x.AddedDate).Where (x => (x.IsPublished == true) && x.Rating.HasValue).Select(x => new ReviewModel(x, true)).ToList();
 					hide = (adtReviews.ItemList == null) || (adtReviews.ItemList.Count == 0);
 				}
 

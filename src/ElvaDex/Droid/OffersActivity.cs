@@ -336,6 +336,13 @@ namespace ElvaDex.Droid
 
             pageIndicator.DotSpacing = ResourceHelper.DpToPx(this, 8);
             pageIndicator.DotDrawable = ContextCompat.GetDrawable(this, Resource.Drawable.dot_normal);
+            AutoSlideTimer.Elapsed += delegate
+            {
+                RunOnUiThread(() =>
+                {
+                    AutoSlide();
+                });
+            };
 
             Initialize();
             mapView.GetMapAsync(this);
@@ -400,9 +407,9 @@ namespace ElvaDex.Droid
             mapView.OnDestroy();
         }
 
-        public override void OnSaveInstanceState(Bundle outState, PersistableBundle outPersistentState)
+        protected override void OnSaveInstanceState(Bundle outState)
         {
-            base.OnSaveInstanceState(outState, outPersistentState);
+            base.OnSaveInstanceState(outState);
 
             mapView.OnSaveInstanceState(outState);
         }
@@ -430,14 +437,6 @@ namespace ElvaDex.Droid
             pageIndicator.DotCount = 0;
             pageIndicator.DotDrawable = ContextCompat.GetDrawable(this, Resource.Drawable.dot_normal);
             pageIndicator.DotSpacing = ResourceHelper.DpToPx(this, 8);
-            // Each run of Initialize subscribes this handler again.
-            AutoSlideTimer.Elapsed += delegate
-            {
-                RunOnUiThread(() =>
-                {
-                    AutoSlide();
-                });
-            };
 
             await DownloadOffers(true);
 
@@ -607,6 +606,12 @@ namespace ElvaDex.Droid
 
         private void RefreshMapCamera()
         {
+            // Until the map is ready there is nothing to move; the flag stays clear so the next
+            // showing of the map refreshes it.
+            if (mGoogleMap == null)
+            {
+                return;
+            }
             IsRefreshedMapCamera = true;
             RefreshMapMarkers();
             RefreshMapOverlay();
@@ -802,9 +807,9 @@ namespace ElvaDex.Droid
             };
             animator.AnimationEnd += (Object sender, EventArgs e) =>
             {
-                // At the end, the margin is snapped to 60dp plus the offset when shown. Any
-                // rounding during the animation is discarded.
-                mapParams.TopMargin = ResourceHelper.DpToPx(this, 60) + (show ? offset : 0);
+                // At the end, the margin is snapped to 60dp when shown and 60dp plus the offset
+                // when hidden. Any rounding during the animation is discarded.
+                mapParams.TopMargin = ResourceHelper.DpToPx(this, 60) + (show ? 0 : offset);
                 lvMapPane.LayoutParameters = mapParams;
                 if (show)
                 {

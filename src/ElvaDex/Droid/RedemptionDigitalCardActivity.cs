@@ -21,6 +21,7 @@ namespace ElvaDex.Droid
 
         private View lvCardPane;
         private TextView tvDateTime, tvUsername, tvMerchant, tvCardNumber, tvExpires;
+        private System.Timers.Timer timer;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -61,8 +62,8 @@ namespace ElvaDex.Droid
             tvExpires.Text = AppSetting.Member.ExpiryDate.Value.AddDays(-1).ToString("dd/MM/yyyy");
             // The ticking clock makes it visible that the card is live rather than a screenshot.
             // The timer fires on a pool thread, so updates are marshalled to the UI thread. The
-            // timer is never stopped.
-            System.Timers.Timer timer = new System.Timers.Timer(1000);
+            // timer is released when the screen is destroyed.
+            timer = new System.Timers.Timer(1000);
             timer.Elapsed += (sender, e) =>
             {
                 RunOnUiThread(() => 
@@ -83,6 +84,12 @@ namespace ElvaDex.Droid
             tvDateTime.Text = DateTime.Now.ToString("dd/MM/yyyy    HH:mm:ss");
         }
         
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            timer.Dispose();
+        }
+
         public override void OnBackPressed()
         {
             Finish();

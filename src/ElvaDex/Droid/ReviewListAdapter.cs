@@ -90,13 +90,13 @@ namespace ElvaDex.Droid
             TextView tvReadMore = view.FindViewById<TextView>(Resource.Id.tv_read_more);
 
             tvName.Text = review.MemberName;
-            // AddedDate and Rating are nullable, and .Value throws when a review has no value.
-            tvDate.Text = review.AddedDate.Value.ToString("MMMMM yyyy");
+            // AddedDate and Rating are nullable: a review without a date shows none, and only
+            // rated reviews are listed, so Rating has a value.
+            tvDate.Text = review.AddedDate?.ToString("MMMMM yyyy");
             ratingBar.Rating = review.Rating.Value;
 
-            // Whether the row is collapsed or expanded, the comment is shown truncated.
-            // IsCollapsed only changes the label text here.
-            tvComment.Text = StringHelper.GetTruncatedString(review.RatingText, Constants.TEXT_TRUNCATED_LENGTH, false);
+            // A collapsed row shows the comment truncated, an expanded one shows all of it.
+            tvComment.Text = item.IsCollapsed ? StringHelper.GetTruncatedString(review.RatingText, Constants.TEXT_TRUNCATED_LENGTH, false) : review.RatingText;
             tvReadMore.Text = item.IsCollapsed ? "Read More" : "Read Less";
             // The link is shown once the text reaches the truncation length; for example, a length
             // of 100 shows it at exactly 100 characters.

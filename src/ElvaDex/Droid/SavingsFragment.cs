@@ -54,8 +54,8 @@ namespace ElvaDex.Droid
         }
 
         /// <summary>
-        /// Async void: exceptions from loading are not seen by the caller, and the loading overlay
-        /// stays if the fetch throws.
+        /// Async void: exceptions from loading are not seen by the caller. The fetch answers an
+        /// empty list when offline or on any failure, so the loading overlay is always hidden.
         /// </summary>
         async void Initialize()
         {

@@ -131,7 +131,8 @@ namespace ElvaDex.Droid
 			view.FindViewById (Resource.Id.map_row_locate).Click +=
 				(sender, e) => {
 					LocateCurrentLocation ();
-					DialogsHelper.ShowToast (Constants.TOAST_LOCATION_UPDATED, true);
+					if (AppSetting.CurrentDeviceLat.HasValue)
+						DialogsHelper.ShowToast (Constants.TOAST_LOCATION_UPDATED, true);
 				};
 			view.FindViewById (Resource.Id.map_setting_arrow).Click +=
 				(sender, e) => {
@@ -295,6 +296,9 @@ namespace ElvaDex.Droid
 
 		void InitMapView ()
 		{
+			// Before the map is ready there is nothing to draw; OnMapReady calls this again.
+			if (mGoogleMap == null)
+				return;
 			RefreshMapMarker ();
 			RefreshMapOverlay ();
 
@@ -350,8 +354,8 @@ namespace ElvaDex.Droid
 		{
 			AppSetting.SearchLat = AppSetting.CurrentDeviceLat;
 			AppSetting.SearchLng = AppSetting.CurrentDeviceLng;
-			// With no device fix yet, the saved search point is also cleared, and the map is left
-			// as it was.
+			// With no device fix yet the setters ignore the nulls, so a saved search point stays;
+			// with live location on there is then no point, and the map is left as it was.
 			if (!AppSetting.SearchLat.HasValue)
 				return;
 			CurrentLocation = new LatLng (AppSetting.SearchLat.Value, AppSetting.SearchLng.Value);
@@ -380,7 +384,7 @@ namespace ElvaDex.Droid
 					return;
 				}
 				var address = addresses [0];
-				if (!address.HasLatitude && !address.HasLongitude) {
+				if (!address.HasLatitude || !address.HasLongitude) {
 					DialogsHelper.HideLoading ();
 					DialogsHelper.Alert ("Place Not Found", "ElvaDex");
 					return;
@@ -389,11 +393,11 @@ namespace ElvaDex.Droid
 				AppSetting.SearchLat = CurrentLocation.Latitude;
 				AppSetting.SearchLng = CurrentLocation.Longitude;
 				CameraUpdate cu = CameraUpdateFactory.NewLatLng (CurrentLocation);
-				mGoogleMap.AnimateCamera (cu);
-				// Moves the existing pin and circle instead of redrawing them. Any exception, for
-				// example a pin not yet drawn, ends in the catch and shows "Place Not Found".
-				this.marker.Position = CurrentLocation;
-				this.circleOverlay.Center = CurrentLocation;
+				mGoogleMap?.AnimateCamera (cu);
+				// Draws the pin and circle at the place, also when none was drawn yet; before the
+				// map is ready OnMapReady draws them from the saved point.
+				RefreshMapMarker ();
+				RefreshMapOverlay ();
 				DialogsHelper.HideLoading ();
 				DialogsHelper.ShowToast (Constants.TOAST_LOCATION_UPDATED, true);
 			} catch {
@@ -430,8 +434,8 @@ namespace ElvaDex.Droid
 					// Dragging up expands the pane, dragging down collapses it.
 					if (Math.Abs (e.GetX () - TouchedDownX) < Math.Abs (e.GetY () - TouchedDownY) &&
 					    Math.Abs (TouchedDownY - e.GetY ()) >= ResourceHelper.DpToPx (this, SETTING_BANNER_MIN_HEIGHT / 2f)) {
-						AcceptingMoveEvent = true;
 						this.MoveSettingPane (this.TouchedDownY - e.GetY () > 0);
+						AcceptingMoveEvent = true;
 					}
 					break;
 				case MotionEventActions.Up:

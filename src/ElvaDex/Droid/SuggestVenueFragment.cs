@@ -81,7 +81,13 @@ namespace ElvaDex.Droid
 					// Assumes a signed-in member. A null Member here would throw after the loading
 					// dialog is already showing.
 					suggestVenueObject.MemberId = AppSetting.Member.MemberId.ToString ();
-					await ClubWebApi.MemberClient.Instance.SuggestAVenueAsync (suggestVenueObject);
+					try {
+						await ClubWebApi.MemberClient.Instance.SuggestAVenueAsync (suggestVenueObject);
+					} catch {
+						DialogsHelper.HideLoading ();
+						DialogsHelper.Alert (Constants.MESSAGE_NETWORK_ERROR, "ElvaDex");
+						return;
+					}
 					DialogsHelper.HideLoading ();
 					// The form is cleared only after the member dismisses the thank-you alert.
 					await DialogsHelper.AlertAsync ("Thank you, your suggestion has been sent!", "ElvaDex");

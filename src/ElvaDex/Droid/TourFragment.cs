@@ -27,23 +27,28 @@ namespace ElvaDex.Droid
             Resource.Drawable.tutorial_screen11_image,
         };
 
-        TourActivity ParentActivity;
-        TourPageModel PageData;
-        int PageIndex;
+        TourActivity ParentActivity => (TourActivity)Activity;
+        TourPageModel PageData => new TourPageModel(Arguments.GetString("Title"), Arguments.GetString("Body"));
+        int PageIndex => Arguments.GetInt("PageIndex");
 
         ImageView ivPhoto;
         TextView tvTitle;
         TextView tvBody;
 
+        public TourFragment()
+        {
+        }
+
         /// <summary>
-        /// Data comes through constructor arguments and not a Bundle, so a fragment rebuilt by the
-        /// system would not have them.
+        /// The page's data is kept in the fragment's arguments, so a fragment rebuilt by the system
+        /// has it too; the parent is the activity the fragment is attached to.
         /// </summary>
         public TourFragment(TourActivity parentActivity, TourPageModel pageData, int pageIndex)
         {
-            ParentActivity = parentActivity;
-            PageData = pageData;
-            PageIndex = pageIndex;
+            Arguments = new Bundle();
+            Arguments.PutString("Title", pageData.Title);
+            Arguments.PutString("Body", pageData.Body);
+            Arguments.PutInt("PageIndex", pageIndex);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
