@@ -1,4 +1,4 @@
-// Web API models the first commit uses but does not hold, written in the style of the generated ones.
+// Web API models, written in the style of the generated ones.
 
 namespace ClubWebApi
 {
