@@ -39,8 +39,7 @@ namespace ElvaDex
         /// </summary>
         public static async Task<bool> ConfirmAlert(string message, string title = "ElvaDex")
         {
-            bool res = await UserDialogs.Instance.ConfirmAsync(message, title, "Yes", "No");
-            return res;
+            return await UserDialogs.Instance.ConfirmAsync(message, title, "Yes", "No");
         }
 
         /// <summary>
@@ -49,8 +48,7 @@ namespace ElvaDex
         /// </summary>
         public static async Task<bool> ConfirmAlert(string message, string title, string okText = null, string cancelText = null)
         {
-            bool res = await UserDialogs.Instance.ConfirmAsync(message, title, okText, cancelText);
-            return res;
+            return await UserDialogs.Instance.ConfirmAsync(message, title, okText, cancelText);
         }
 
         /// <summary>

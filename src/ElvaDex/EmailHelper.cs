@@ -10,9 +10,7 @@ namespace ElvaDex
 		/// </summary>
 		internal static bool EmailIsValid(string emailAddress)
 		{
-			bool isValid = ValidEmailRegex.IsMatch(emailAddress);
-
-			return isValid;
+			return ValidEmailRegex.IsMatch(emailAddress);
 		}
 
 		static Regex ValidEmailRegex = CreateValidEmailRegex();
@@ -26,9 +24,7 @@ namespace ElvaDex
 			string validEmailPattern = @"^(?!\.)(""([^""\r\\]|\\[""\r\\])*""|" // https://stackoverflow.com/questions/201323/how-to-validate-an-email-address-using-a-regular-expression
 				+ @"([-a-z0-9!#$%&'*+/=?^_`{|}~]|(?<!\.)\.)+)(?<!\.)@[a-z0-9][\w\.-]*[a-z0-9]\.[a-z][a-z\.]*[a-z]$";
 
-			Regex regex = new Regex(validEmailPattern, RegexOptions.IgnoreCase);
-
-			return regex;
+			return new Regex(validEmailPattern, RegexOptions.IgnoreCase);
 		}
 	}
 }

@@ -16,8 +16,7 @@ namespace ElvaDex
 
             try
             {
-                byte[] bytes = File.ReadAllBytes(filePath);
-                return bytes;
+                return File.ReadAllBytes(filePath);
             }
             catch (Exception e)
             {
