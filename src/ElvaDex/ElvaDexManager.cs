@@ -146,9 +146,6 @@ namespace ElvaDex
         public static string GetEnumDisplayGroupName(this Enum value)
         {
             var att = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).SingleOrDefault() as DisplayAttribute;
-            Type type = value.GetType();
-            MemberInfo[] info = type.GetMember(value.ToString());
-            object[] attributes = info[0].GetCustomAttributes(typeof(DisplayAttribute), false);
 
             if (att == null)
                 return "";
@@ -166,9 +163,6 @@ namespace ElvaDex
         public static int GetEnumDisplayOrder(this Enum value)
         {
             var att = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).SingleOrDefault() as DisplayAttribute;
-            Type type = value.GetType();
-            MemberInfo[] info = type.GetMember(value.ToString());
-            object[] attributes = info[0].GetCustomAttributes(typeof(DisplayAttribute), false);
 
             if (att == null)
                 return 0;
@@ -179,9 +173,6 @@ namespace ElvaDex
         public static string GetEnumDisplayPrompt(this Enum value)
         {
             var att = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).SingleOrDefault() as DisplayAttribute;
-            Type type = value.GetType();
-            MemberInfo[] info = type.GetMember(value.ToString());
-            object[] attributes = info[0].GetCustomAttributes(typeof(DisplayAttribute), false);
 
             if (att == null)
                 return "";
@@ -195,9 +186,6 @@ namespace ElvaDex
         public static string GetEnumDisplayShortName(this Enum value)
         {
             var att = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).SingleOrDefault() as DisplayAttribute;
-            Type type = value.GetType();
-            MemberInfo[] info = type.GetMember(value.ToString());
-            object[] attributes = info[0].GetCustomAttributes(typeof(DisplayAttribute), false);
 
             if (att == null)
                 return "";
@@ -211,9 +199,6 @@ namespace ElvaDex
         public static string GetEnumDisplayDescription(this Enum value)
         {
             var att = value.GetType().GetField(value.ToString()).GetCustomAttributes(typeof(DisplayAttribute), false).SingleOrDefault() as DisplayAttribute;
-            Type type = value.GetType();
-            MemberInfo[] info = type.GetMember(value.ToString());
-            object[] attributes = info[0].GetCustomAttributes(typeof(DisplayAttribute), false);
 
             if (att == null)
                 return "";
