@@ -844,7 +844,7 @@ namespace ElvaDex
             bool sendPush = false;
             try
             {
-                var result = await OfferClient.Instance.LogOfferHistoryAsync(AppSetting.Member.MemberId.Value, offerId, locationId, viewOnly, redButtonClicked, sendPush);
+                await OfferClient.Instance.LogOfferHistoryAsync(AppSetting.Member.MemberId.Value, offerId, locationId, viewOnly, redButtonClicked, sendPush);
             }
             catch (Exception)
             {
@@ -866,7 +866,7 @@ namespace ElvaDex
 
             try
             {
-                var result = await OfferClient.Instance.LogOfferSavingsAsync(AppSetting.Member.MemberId.Value, offerId, locationId, amount);
+                await OfferClient.Instance.LogOfferSavingsAsync(AppSetting.Member.MemberId.Value, offerId, locationId, amount);
             }
             catch (Exception)
             {
