@@ -596,12 +596,12 @@ namespace ElvaDex
 
                 // Requests four featured offers and also caps the result at four on the client
                 // side, in case the server returns more.
-                var temp = await OfferClient.Instance.GetFeaturedOffersForSchemeAsync(AppSetting.Member.SchemeId.Value, AppSetting.Member.MemberId.Value, 4, 0);
-                if (temp != null)
+                var featuredOffers = await OfferClient.Instance.GetFeaturedOffersForSchemeAsync(AppSetting.Member.SchemeId.Value, AppSetting.Member.MemberId.Value, 4, 0);
+                if (featuredOffers != null)
                 {
-                    for (int i = 0; i < Math.Min(4, temp.Count); i++)
+                    for (int i = 0; i < Math.Min(4, featuredOffers.Count); i++)
                     {
-                        FeaturedOfferList.Add(temp[i]);
+                        FeaturedOfferList.Add(featuredOffers[i]);
                     }
                 }
             }
@@ -928,14 +928,14 @@ namespace ElvaDex
             if (!Enum.IsDefined(typeof(Enums.RedemptionType), offer.RedeemType.Value))
                 return "";
 
-            var result = (Enums.RedemptionType)offer.RedeemType.Value;
-            if (result == Enums.RedemptionType.FreeText)
+            var redemptionType = (Enums.RedemptionType)offer.RedeemType.Value;
+            if (redemptionType == Enums.RedemptionType.FreeText)
                 return offer.RedemptionString;
 
             // The template is chosen by the type's Display Order, used as an index into the text
             // arrays. The scheme name is looked up by SchemeId as an index into SCHEME_NAMES, so
             // both arrays must cover every value they can receive.
-            var template = isWhiteString ? Constants.REDEMPTION_WHITE_TEXTS[result.GetEnumDisplayOrder()] : Constants.REDEMPTION_TEXTS[result.GetEnumDisplayOrder()];
+            var template = isWhiteString ? Constants.REDEMPTION_WHITE_TEXTS[redemptionType.GetEnumDisplayOrder()] : Constants.REDEMPTION_TEXTS[redemptionType.GetEnumDisplayOrder()];
             template = template.Replace(Constants.STRING_KEY_SCHEME_NAME, Constants.SCHEME_NAMES[AppSetting.Member.SchemeId.Value]);
             template = template.Replace(Constants.STRING_KEY_OFFER_TITLE, offer.MerchantName);
             template = template.Replace(Constants.STRING_KEY_CODE, offer.Code);
