@@ -15,12 +15,12 @@ namespace ElvaDex
 		/// </summary>
 		public static int ToInt(this string source, int defaultValue = 0)
 		{
-			int i = defaultValue;
+			int result = defaultValue;
 
-			if (!int.TryParse(source, out i))
-				i = defaultValue;
+			if (!int.TryParse(source, out result))
+				result = defaultValue;
 
-			return i;
+			return result;
 		}
 
 		/// <summary>
@@ -28,20 +28,20 @@ namespace ElvaDex
 		/// </summary>
 		public static double ToFloat(this string source)
 		{
-			float i = 0f;
+			float result = 0f;
 
-			float.TryParse(source, out i);
+			float.TryParse(source, out result);
 
-			return i;
+			return result;
 		}
 
 		public static double ToDouble(this string source)
 		{
-			double i = 0;
+			double result = 0;
 
-			double.TryParse(source, out i);
+			double.TryParse(source, out result);
 
-			return i;
+			return result;
 		}
 
 		/// <summary>
