@@ -139,7 +139,7 @@ namespace ElvaDex
             get
             {
                 // Defaults to unit value 2 when nothing is saved.
-                return (DistanceUnit)PrefManager.ReadPrefInt(Constants.PREF_DISTANCE_UNIT, 2);
+                return (DistanceUnit)PrefManager.ReadPrefInt(Constants.PREF_DISTANCE_UNIT, (int)DistanceUnit.Kilometers);
             }
             set
             {
