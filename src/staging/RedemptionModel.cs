@@ -1,6 +1,6 @@
 using Android.Content;
 
-namespace staging
+namespace ElvaDex
 {
   /// <summary>
   /// Plain holder; neither value is validated, so Text may be null.
