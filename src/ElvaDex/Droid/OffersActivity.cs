@@ -131,7 +131,7 @@ namespace ElvaDex.Droid
             }
 
             // List
-            lvContentPane = (View)FindViewById(Resource.Id.lvContentPane);
+            lvContentPane = FindViewById(Resource.Id.lvContentPane);
 
             srlOffers = FindViewById<SwipeRefreshLayout>(Resource.Id.srlOffers);
             srlOffers.SetColorSchemeResources(Android.Resource.Color.HoloBlueBright, Android.Resource.Color.HoloGreenLight, Android.Resource.Color.HoloOrangeLight, Android.Resource.Color.HoloRedLight);
@@ -155,7 +155,7 @@ namespace ElvaDex.Droid
                 }
                 // Near the bottom means within 100dp of the end of the scroll content, measured on
                 // its single child.
-                if (scrollView.ScrollY + scrollView.Height >= ((ViewGroup)scrollView).GetChildAt(0).Height - ResourceHelper.DpToPx(this, 100))
+                if (scrollView.ScrollY + scrollView.Height >= scrollView.GetChildAt(0).Height - ResourceHelper.DpToPx(this, 100))
                 {
                     int v = adtOffers.DisplayCount;
                     if (!IsAddingPage)
@@ -182,9 +182,9 @@ namespace ElvaDex.Droid
                 }
             };
 
-            rvSearchBar = (View)FindViewById(Resource.Id.rvSearchBar);
+            rvSearchBar = FindViewById(Resource.Id.rvSearchBar);
             evSearch = FindViewById<EditText>(Resource.Id.evSearch);
-            lvSearchBarCancel = (View)FindViewById(Resource.Id.lvSearchBarCancel);
+            lvSearchBarCancel = FindViewById(Resource.Id.lvSearchBarCancel);
             tvSearchBarCancel = FindViewById<TextView>(Resource.Id.tvSearchBarCancel);
             tvSectionTitle1 = FindViewById<TextView>(Resource.Id.tvSectionTitle1);
             tvSectionTitle2 = FindViewById<TextView>(Resource.Id.tvSectionTitle2);
@@ -192,7 +192,7 @@ namespace ElvaDex.Droid
             tvSectionCount2 = FindViewById<TextView>(Resource.Id.tvSectionCount2);
 
             // Map
-            lvMapPane = (View)FindViewById(Resource.Id.lvMapPane);
+            lvMapPane = FindViewById(Resource.Id.lvMapPane);
             mapView = FindViewById<MapView>(Resource.Id.mapView);
             mapView.OnCreate(savedInstanceState);
             calloutView = FindViewById<CalloutView>(Resource.Id.calloutView);
@@ -205,7 +205,7 @@ namespace ElvaDex.Droid
             };
 
             // Featured
-            rvFeatured = (View)FindViewById(Resource.Id.rvFeatured);
+            rvFeatured = FindViewById(Resource.Id.rvFeatured);
             pageIndicator = FindViewById<PageIndicator>(Resource.Id.pageIndicator);
             vpFeatured = FindViewById<ViewPager>(Resource.Id.vpFeatured);
             adtFeatured = new ViewPagerAdapter<BigOfferFragment>(SupportFragmentManager);
@@ -837,7 +837,7 @@ namespace ElvaDex.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             // A category pick reads the search settings afresh from the result's data ("All
             // Categories" brings no parameter or hint) and reloads everything through Initialize.
-            if (requestCode == REQUEST_CATEGORY && (int)resultCode == (int)Result.Ok)
+            if (requestCode == REQUEST_CATEGORY && resultCode == Result.Ok)
             {
                 var Intent = data;
                 SearchHint = SearchParam = "";
@@ -855,7 +855,7 @@ namespace ElvaDex.Droid
                 }
                 Initialize();
             }
-            else if (requestCode == REQUEST_OFFER_DETAIL && (int)resultCode == (int)Result.Ok)
+            else if (requestCode == REQUEST_OFFER_DETAIL && resultCode == Result.Ok)
             {
                 if (data.HasExtra(INTENT_OFFER_SEARCH_TYPE))
                 {
