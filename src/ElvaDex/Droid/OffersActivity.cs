@@ -839,19 +839,18 @@ namespace ElvaDex.Droid
             // Categories" brings no parameter or hint) and reloads everything through Initialize.
             if (requestCode == REQUEST_CATEGORY && resultCode == Result.Ok)
             {
-                var Intent = data;
                 SearchHint = SearchParam = "";
-                if (Intent.HasExtra(INTENT_SEARCH_HINT))
+                if (data.HasExtra(INTENT_SEARCH_HINT))
                 {
-                    SearchHint = Intent.GetStringExtra(INTENT_SEARCH_HINT);
+                    SearchHint = data.GetStringExtra(INTENT_SEARCH_HINT);
                 }
-                if (Intent.HasExtra(INTENT_OFFER_SEARCH_TYPE))
+                if (data.HasExtra(INTENT_OFFER_SEARCH_TYPE))
                 {
-                    OfferSearchType = (Enums.OfferSearchType)Intent.GetIntExtra(INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.Latest);
+                    OfferSearchType = (Enums.OfferSearchType)data.GetIntExtra(INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.Latest);
                 }
-                if (Intent.HasExtra(INTENT_SEARCH_PARAM))
+                if (data.HasExtra(INTENT_SEARCH_PARAM))
                 {
-                    SearchParam = Intent.GetStringExtra(INTENT_SEARCH_PARAM);
+                    SearchParam = data.GetStringExtra(INTENT_SEARCH_PARAM);
                 }
                 Initialize();
             }
