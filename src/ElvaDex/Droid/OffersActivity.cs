@@ -157,7 +157,7 @@ namespace ElvaDex.Droid
                 // its single child.
                 if (scrollView.ScrollY + scrollView.Height >= scrollView.GetChildAt(0).Height - ResourceHelper.DpToPx(this, 100))
                 {
-                    int v = adtOffers.DisplayCount;
+                    int previousCount = adtOffers.DisplayCount;
                     if (!IsAddingPage)
                     {
                         // Grows by one page but never past the list length. With a page size of 10
@@ -168,7 +168,7 @@ namespace ElvaDex.Droid
                     IsAddingPage = true;
                     // Only re-layout when the count actually grew, so repeated scroll events at
                     // the bottom cause no work.
-                    if (v < adtOffers.DisplayCount)
+                    if (previousCount < adtOffers.DisplayCount)
                     {
                         adtOffers.NotifyDataSetChanged();
                         // The list sits inside a ScrollView and cannot scroll itself, so its
@@ -218,22 +218,22 @@ namespace ElvaDex.Droid
                 if (pageIndicator.DotCount > 1)
                 {
                     int i = vpFeatured.CurrentItem;
-                    int page = 0;
+                    int activeDot = 0;
                     if (i == 0)
                     {
-                        page = pageIndicator.DotCount - 1;
+                        activeDot = pageIndicator.DotCount - 1;
                     }
                     else if (i == FeaturedOfferList.Count - 1)
                     {
-                        page = 0;
+                        activeDot = 0;
                     }
                     else
                     {
-                        page = i - 1;
+                        activeDot = i - 1;
                     }
-                    if (page != pageIndicator.ActiveDot)
+                    if (activeDot != pageIndicator.ActiveDot)
                     {
-                        pageIndicator.ActiveDot = page;
+                        pageIndicator.ActiveDot = activeDot;
                     }
                 }
             };
