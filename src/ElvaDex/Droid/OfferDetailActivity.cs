@@ -375,8 +375,8 @@ namespace ElvaDex.Droid
 					});
 			};
 
-			tvOfferTitle.SetShadowLayer ((float)ResourceHelper.DpToPx(this, 2), 0, 0, Color.Black);
-			tvMerchantName.SetShadowLayer ((float)ResourceHelper.DpToPx(this, 2), 0, 0, Color.Black);
+			tvOfferTitle.SetShadowLayer (ResourceHelper.DpToPx(this, 2), 0, 0, Color.Black);
+			tvMerchantName.SetShadowLayer (ResourceHelper.DpToPx(this, 2), 0, 0, Color.Black);
 
 			// Content stays hidden until the offer details have downloaded and Initialize has
 			// filled it.
