@@ -472,8 +472,7 @@ namespace ElvaDex.Droid
 
 			try 
 			{
-				var result = await OfferClient.Instance.SingleOfferAsync (ShortOfferData.OfferId.Value, ShortOfferData.LocationId.Value, AppSetting.Member.MemberId.Value);
-				OfferData = result;
+				OfferData = await OfferClient.Instance.SingleOfferAsync (ShortOfferData.OfferId.Value, ShortOfferData.LocationId.Value, AppSetting.Member.MemberId.Value);
 				Initialize ();
 				lvContentPane.Visibility = ViewStates.Visible;
 				DialogsHelper.HideLoading ();
