@@ -901,19 +901,19 @@ namespace ElvaDex.Droid
 				OSHelper.CopyTextToClipboard (OfferData.Code);
 
 			// Any code is copied before redeeming so the member can paste it.
-			var isView0 = (sender as View).Id == Resource.Id.lvRedemptionOr;
+			var isRedemptionOr = (sender as View).Id == Resource.Id.lvRedemptionOr;
 			var redemptionType = (Enums.RedemptionType)OfferData.RedeemType.Value;
 			if (redemptionType == Enums.RedemptionType.PrintVoucher)
 			{
 				OpenPrintDialogue ();
 				return;
 			}
-			else if (redemptionType == Enums.RedemptionType.OnlinePhone && !isView0)
+			else if (redemptionType == Enums.RedemptionType.OnlinePhone && !isRedemptionOr)
 			{
 				CallPhoneNumber ();
 				return;
 			}
-			else if (redemptionType == Enums.RedemptionType.CardOnline && isView0)
+			else if (redemptionType == Enums.RedemptionType.CardOnline && isRedemptionOr)
 			{
 				OpenRedemptionScreen ();
 				return;
@@ -1036,8 +1036,8 @@ namespace ElvaDex.Droid
 				.SetPositiveButton("Save", async delegate 
 				{
 					var text = evInput.Text;
-					decimal tempValue;
-					if (string.IsNullOrEmpty (text) || !decimal.TryParse (text, out tempValue))
+					decimal savings;
+					if (string.IsNullOrEmpty (text) || !decimal.TryParse (text, out savings))
 					{
 						await DialogsHelper.AlertAsync(Constants.MESSAGE_CORRECT_SAVINGS_VALUE, "ElvaDex");
 						OpenSavingsAlert();
@@ -1045,7 +1045,7 @@ namespace ElvaDex.Droid
 					}
 
 					DialogsHelper.ShowToast (Constants.TOAST_SAVINGS_ALERT, true);
-					ElvaDexManager.LogOfferSavings (OfferData.OfferId.Value, SelectedLocationId, tempValue);
+					ElvaDexManager.LogOfferSavings (OfferData.OfferId.Value, SelectedLocationId, savings);
 				})
 				.SetNegativeButton("Close", delegate 
 				{
