@@ -175,29 +175,29 @@ namespace ElvaDex.Droid
 					// 1..Count-2. The dot index is therefore shifted back by one, and both ends
 					// map to the dot of the card they mirror.
 					int position = vpFeatured.CurrentItem;
-					int activePageJDot = 0;
+					int activeDot = 0;
 
 					//get active page index
 					if (position == 0)
 					{
 						// Position 0 mirrors the last real card, so the last dot is lit.
-						activePageJDot = pageIndicator.DotCount - 1;
+						activeDot = pageIndicator.DotCount - 1;
 					}
 					else if (position == FeaturedOfferList.Count - 1)
 					{
 						// The final position mirrors the first real card, so dot 0 is lit.
-						activePageJDot = 0;
+						activeDot = 0;
 					}
 					else
 					{
 						// Real cards start at position 1, so position 3 lights dot 2.
-						activePageJDot = position - 1;
+						activeDot = position - 1;
 					}
 
 					//update page indicator position
-					if (activePageJDot != pageIndicator.ActiveDot)
+					if (activeDot != pageIndicator.ActiveDot)
 					{
-						pageIndicator.ActiveDot = activePageJDot;
+						pageIndicator.ActiveDot = activeDot;
 					}
 				}
 			};
