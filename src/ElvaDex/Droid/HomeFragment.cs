@@ -674,7 +674,7 @@ namespace ElvaDex.Droid
 		/// </summary>
 		/// <param name="offerData">Offer data.</param>
 		/// <param name="position">Position.</param>
-		async void FavouriteChanged(object obj, ShortOfferModel offerData, int position)
+		async void FavouriteChanged(object gridView, ShortOfferModel offerData, int position)
 		{
 			//toggle favourite
 			await ElvaDexManager.ToggleFavourite(offerData);
@@ -682,18 +682,18 @@ namespace ElvaDex.Droid
 			//refresh favourite list
 			RefreshFavouriteOffers();
 
-			// obj is the grid passed to that adapter's constructor, so it tells which section was
+			// gridView is the grid passed to that adapter's constructor, so it tells which section was
 			// tapped. A tap in the favourites grid falls to the else branch, since its offer may
 			// appear in any other section.
-			if (obj == gridNewOffers)
+			if (gridView == gridNewOffers)
 			{
 				RefreshNewOffers();
 			}
-			else if (obj == gridNearOffers)
+			else if (gridView == gridNearOffers)
 			{
 				RefreshNearOffers();
 			}
-			else if (obj == gridSuggestedOffers)
+			else if (gridView == gridSuggestedOffers)
 			{
 				RefreshSuggestedOffers();
 			}
