@@ -199,8 +199,8 @@ namespace ElvaDex.Droid
 
         private async void Logout()
         {
-            var ret = await DialogsHelper.ConfirmAlert(Constants.MESSAGE_LOGOUT, "ElvaDex");
-            if (ret)
+            var confirmed = await DialogsHelper.ConfirmAlert(Constants.MESSAGE_LOGOUT, "ElvaDex");
+            if (confirmed)
             {
                 // Clearing the flag means the next signup runs the tour again.
                 PrefManager.SavePrefBoolean(Constants.PREF_ALREADY_LAUNCHED, false);
