@@ -306,7 +306,7 @@ namespace ElvaDex.Droid
             {
                 var cat = new CategoryModel();
                 var nIndex = ElvaDexManager.GetOrderIndex(item, IsSubCategories);
-                cat.Category = (Enums.CategoryType)item;
+                cat.Category = item;
                 cat.ImageResId = IsSubCategories ? ImageHelper.SubCategoryImageResIds[nIndex] : ImageHelper.CategoryImageResIds[nIndex];
                 // An item is ticked when it is absent from the filter list. Signup and group mode
                 // always start with nothing ticked.
@@ -317,12 +317,12 @@ namespace ElvaDex.Droid
 
             // Columns: 5 for sub categories, 4 for groups.
             var nVerticalCount = IsSubCategories ? 5 : 4;
-            var nRowCount = (int)Math.Ceiling((double)CategoryList.Count / (double)nVerticalCount);
+            var nRowCount = (int)Math.Ceiling((double)CategoryList.Count / nVerticalCount);
             var nSpacePx = ResourceHelper.DpToPx(Activity, IsSubCategories ? 2 : 8);
             // The item width splits the screen width, minus the gaps between columns and 8dp
             // padding on each side. For example, a 1080px screen in sub category mode at 3x
             // density gives (1080 - 6*4 - 48) / 5 = 201.6px.
-            var nItemWidth = (float)((ResourceHelper.GetScreenWidth(Activity)) - (nSpacePx) * (nVerticalCount - 1) - ResourceHelper.DpToPx(Activity, 8) * 2) / (float)nVerticalCount;
+            var nItemWidth = (float)((ResourceHelper.GetScreenWidth(Activity)) - (nSpacePx) * (nVerticalCount - 1) - ResourceHelper.DpToPx(Activity, 8) * 2) / nVerticalCount;
             var nItemHeight = nItemWidth + ResourceHelper.DpToPx(Activity, IsSubCategories ? 44 : 58);
             // The grid is sized to show every row, so it never scrolls itself. Zero items gives a
             // height of 0.
