@@ -29,7 +29,7 @@ namespace ElvaDex.Droid
 		/// Multiplier from slider units to kilometres: the mile factor when miles are chosen,
 		/// otherwise 1. Set in Initialize.
 		/// </summary>
-		double SLIDER_VALUE_TO_METERS = 1.0;
+		double SLIDER_VALUE_TO_KILOMETERS = 1.0;
 
 		View lvNotification;
 		View rvSearchBar;
@@ -226,7 +226,7 @@ namespace ElvaDex.Droid
 			this.evSearch.Hint = "Town City or Postcode";
 			// Recomputed from the setting each time the view is built, so a unit change on the
 			// distances screen takes effect here on the next visit.
-			this.SLIDER_VALUE_TO_METERS = AppSetting.DistanceUnit == Enums.DistanceUnit.Miles ? Constants.MILE_TO_KILOMETER : 1;
+			this.SLIDER_VALUE_TO_KILOMETERS = AppSetting.DistanceUnit == Enums.DistanceUnit.Miles ? Constants.MILE_TO_KILOMETER : 1;
 			this.tvDistanceUnit.Text = AppSetting.DistanceUnit == Enums.DistanceUnit.Miles ? "Miles" : "Kilometers";
 			this.sbRadius.Max = Constants.MAP_RADIUS_MAX_VALUE - Constants.MAP_RADIUS_MIN_VALUE;
 			this.sbRadius.Progress = AppSetting.Radius - Constants.MAP_RADIUS_MIN_VALUE;
@@ -304,7 +304,7 @@ namespace ElvaDex.Droid
 
 			// The same radius formula as the circle. The bounds take the points due east and west
 			// at that distance, so the whole circle width fits on screen.
-			var radiusInMeters = (sbRadius.Progress + 1) * SLIDER_VALUE_TO_METERS * 1000f;
+			var radiusInMeters = (sbRadius.Progress + 1) * SLIDER_VALUE_TO_KILOMETERS * 1000f;
 			var boundsBuilder = new LatLngBounds.Builder ();
 			boundsBuilder.Include (CurrentLocation);
 			boundsBuilder.Include (MapHelper.GetFromDistance (CurrentLocation, 90, radiusInMeters));
@@ -341,7 +341,7 @@ namespace ElvaDex.Droid
 			// Uses Progress + 1, so this always stays one slider step larger than the radius shown
 			// in the label. For example, with a minimum of 1 and 1 km units, progress 4 shows 5
 			// and draws 5 km.
-			var radiusInMeters = (sbRadius.Progress + 1) * SLIDER_VALUE_TO_METERS * 1000f;
+			var radiusInMeters = (sbRadius.Progress + 1) * SLIDER_VALUE_TO_KILOMETERS * 1000f;
 			this.circleOverlay = mGoogleMap.AddCircle (
 				new CircleOptions ()
 					.InvokeCenter (CurrentLocation)
