@@ -309,8 +309,7 @@ namespace ElvaDex.Droid
 			boundsBuilder.Include (CurrentLocation);
 			boundsBuilder.Include (MapHelper.GetFromDistance (CurrentLocation, 90, radiusInMeters));
 			boundsBuilder.Include (MapHelper.GetFromDistance (CurrentLocation, -90, radiusInMeters));
-			CameraUpdate cu = CameraUpdateFactory.NewLatLngBounds (boundsBuilder.Build (), 0);
-			mGoogleMap.AnimateCamera (cu);
+			mGoogleMap.AnimateCamera (CameraUpdateFactory.NewLatLngBounds (boundsBuilder.Build (), 0));
 		}
 
 		void RefreshMapMarker ()
