@@ -100,8 +100,7 @@ namespace ElvaDex.Droid
 
             // ActiveNetworkInfo is null when there is no default network. A network still
             // connecting counts as connected.
-            var connected = (networkInfo != null && networkInfo.IsConnectedOrConnecting);
-            return connected;
+            return networkInfo != null && networkInfo.IsConnectedOrConnecting;
 
         }
 
