@@ -100,13 +100,13 @@ namespace ElvaDex.Droid
             {
                 // Both groups are ordered oldest first by Created. Section headers are always
                 // added, even when a group is empty.
-                List<NotificationModel> liststNotification = AllNotificationList.Where(x => !ElvaDexManager.Viewed(x)).OrderBy(x => x.Created).Select(x => new NotificationModel(x)).ToList();
-                List<NotificationModel> liststRead = AllNotificationList.Where(x => ElvaDexManager.Viewed(x)).OrderBy(x => x.Created).Select(x => new NotificationModel(x)).ToList();
+                List<NotificationModel> newNotifications = AllNotificationList.Where(x => !ElvaDexManager.Viewed(x)).OrderBy(x => x.Created).Select(x => new NotificationModel(x)).ToList();
+                List<NotificationModel> viewedNotifications = AllNotificationList.Where(x => ElvaDexManager.Viewed(x)).OrderBy(x => x.Created).Select(x => new NotificationModel(x)).ToList();
 
                 adtNotifications.ItemList.Add(new NotificationModel("New"));
-                adtNotifications.ItemList.AddRange(liststNotification);
+                adtNotifications.ItemList.AddRange(newNotifications);
                 adtNotifications.ItemList.Add(new NotificationModel("Read"));
-                adtNotifications.ItemList.AddRange(liststRead);
+                adtNotifications.ItemList.AddRange(viewedNotifications);
             }
 
             adtNotifications.NotifyDataSetChanged();
