@@ -48,8 +48,8 @@ namespace ElvaDex.Droid
                 // Removed from the master list too, otherwise the next OnResume would rebuild the
                 // row.
                 AllNotificationList.Remove(notification.Notification);
-                bool _IsOnline = await ElvaDexManager.IsOnline();
-                if (_IsOnline)
+                bool isOnline = await ElvaDexManager.IsOnline();
+                if (isOnline)
                 {
                     DialogsHelper.ShowLoading("");
                     try

@@ -69,8 +69,8 @@ namespace ElvaDex.Droid
             NotificationData.Sent.DateRead = DateTime.Now;
             ElvaDexManager.SaveNotifications(AllNotificationList);
 
-            bool _IsOnline = await ElvaDexManager.IsOnline();
-            if (_IsOnline)
+            bool isOnline = await ElvaDexManager.IsOnline();
+            if (isOnline)
             {
                 DialogsHelper.ShowLoading("");
                 try
