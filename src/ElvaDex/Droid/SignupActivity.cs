@@ -50,9 +50,9 @@ namespace ElvaDex.Droid
                 if (stepIndex == 0) { fragment = fragValidateCard; }
                 else if (stepIndex == 1) { fragment = fragProfile; }
                 else { fragment = fragCategory; }
-                var f = SupportFragmentManager.BeginTransaction();
-                f.Replace(Resource.Id.content, fragment);
-                f.Commit();
+                var ft = SupportFragmentManager.BeginTransaction();
+                ft.Replace(Resource.Id.content, fragment);
+                ft.Commit();
                 // The step number shown is 1-based: index 0 shows "Step 1 of 3".
                 tvStep.Text = string.Format("Step {0} of 3", stepIndex + 1);
                 tvStepDescription.Text = Constants.SIGNUP_STEP_DESCRIPTIONS[stepIndex];
