@@ -105,23 +105,23 @@ namespace ElvaDex.Droid
 
 				if(ShouldGotoOffers)
 				{
-					var Intent = new Intent(this, typeof(OffersActivity));
+					var intent = new Intent(this, typeof(OffersActivity));
 					// A lone -1 selection is sent as search type 1 with no category parameter;
 					// every other selection is sent as type 4 with the ids.
 					if((-1).ToString().Equals(selectedIds))
 					{
-						Intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 1);
+						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 1);
 					}
 					else
 					{
-						Intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 4/*category offers*/);
-						Intent.PutExtra(OffersActivity.INTENT_SEARCH_PARAM, selectedIds);
+						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 4/*category offers*/);
+						intent.PutExtra(OffersActivity.INTENT_SEARCH_PARAM, selectedIds);
 						// The hint comes from the first selected category only, so an empty
 						// non-null array would throw here.
-						Intent.PutExtra(OffersActivity.INTENT_SEARCH_HINT, ElvaDexManager.GetSearchBarHint(selectedCategories[0]));
+						intent.PutExtra(OffersActivity.INTENT_SEARCH_HINT, ElvaDexManager.GetSearchBarHint(selectedCategories[0]));
 					}
 					
-					StartActivity(Intent);
+					StartActivity(intent);
 					OverridePendingTransition(Resource.Animation.anim_slide_stay, Resource.Animation.anim_slide_out_left);
 
 					// Finishes here and returns so the closing animation below does not override
