@@ -108,13 +108,13 @@ namespace ElvaDex.Droid
 					var intent = new Intent(this, typeof(OffersActivity));
 					// A lone -1 selection is sent as search type 1 with no category parameter;
 					// every other selection is sent as type 4 with the ids.
-					if((-1).ToString().Equals(selectedIds))
+					if(((int)Enums.CategoryType.AllCategories).ToString().Equals(selectedIds))
 					{
-						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 1);
+						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.SearchText);
 					}
 					else
 					{
-						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 4/*category offers*/);
+						intent.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.Category);
 						intent.PutExtra(OffersActivity.INTENT_SEARCH_PARAM, selectedIds);
 						// The hint comes from the first selected category only, so an empty
 						// non-null array would throw here.
@@ -132,13 +132,13 @@ namespace ElvaDex.Droid
 				else
 				{
 					Intent data = new Intent();
-					if((-1).ToString().Equals(selectedIds))
+					if(((int)Enums.CategoryType.AllCategories).ToString().Equals(selectedIds))
 					{
-						data.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 1);
+						data.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.SearchText);
 					}
 					else
 					{
-						data.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, 4/*category offers*/);
+						data.PutExtra(OffersActivity.INTENT_OFFER_SEARCH_TYPE, (int)Enums.OfferSearchType.Category);
 						data.PutExtra(OffersActivity.INTENT_SEARCH_PARAM, selectedIds);
 						data.PutExtra(OffersActivity.INTENT_SEARCH_HINT, ElvaDexManager.GetSearchBarHint(selectedCategories[0]));
 					}
