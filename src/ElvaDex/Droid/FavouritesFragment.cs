@@ -128,7 +128,7 @@ namespace ElvaDex.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             
             // -1 is Result.Ok: the detail screen asked for an offers search.
-            if (requestCode == REQUEST_OFFER_DETAIL && resultCode == -1)
+            if (requestCode == REQUEST_OFFER_DETAIL && resultCode == (int)Android.App.Result.Ok)
             {
                 if (IsFromMenu)
                     (Activity as HomeActivity).GotoDashboard();
