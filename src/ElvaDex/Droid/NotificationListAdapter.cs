@@ -63,9 +63,7 @@ namespace ElvaDex.Droid
 
         public override View GenerateView(int position, ViewGroup parent)
         {
-            View view = LayoutInflater.From(mContext).Inflate(Resource.Layout.NotificationItem, null);
-
-            return view;
+            return LayoutInflater.From(mContext).Inflate(Resource.Layout.NotificationItem, null);
         }
 
         public override int GetSwipeLayoutResourceId(int position)

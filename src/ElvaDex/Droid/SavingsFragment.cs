@@ -20,9 +20,7 @@ namespace ElvaDex.Droid
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            View view = inflater.Inflate(Resource.Layout.f_savings, container, false);
-
-            return view;
+            return inflater.Inflate(Resource.Layout.f_savings, container, false);
         }
 
         public override void OnViewCreated(View view, Bundle savedInstanceState)
