@@ -20,11 +20,11 @@ namespace ElvaDex
         /// Parses the comma-separated int list, e.g. "3,7" gives categories 3 and 7; a non-numeric
         /// entry throws FormatException. Setting writes the same format.
         /// </summary>
-        public static List<CategoryType> ExclusiveSubCategories
+        public static List<CategoryType> ExcludedSubCategories
         {
             get
             {
-                string sub = ExclusiveSubCategoriesString;
+                string sub = ExcludedSubCategoriesString;
                 List<CategoryType> res = new List<CategoryType>();
                 if (!string.IsNullOrEmpty(sub))
                 {
@@ -51,29 +51,29 @@ namespace ElvaDex
                     str += ((int)value[i]).ToString();
                 }
 
-                ExclusiveSubCategoriesString = str;
+                ExcludedSubCategoriesString = str;
             }
         }
 
-        public static string _exclusiveSubCategoriesString;
+        public static string _excludedSubCategoriesString;
         /// <summary>
         /// The refresh flag is skipped when the new list holds the same entries as the old one, in
         /// any order, so "1,2" to "2,1" does not refresh.
         /// </summary>
-        public static string ExclusiveSubCategoriesString
+        public static string ExcludedSubCategoriesString
         {
             get
             {
-                return _exclusiveSubCategoriesString;
+                return _excludedSubCategoriesString;
             }
             set
             {
                 bool shouldRefresh = true;
 
                 // The first value set after start always raises the refresh flag.
-                if (!string.IsNullOrEmpty(ExclusiveSubCategoriesString))
+                if (!string.IsNullOrEmpty(ExcludedSubCategoriesString))
                 {
-                    string[] cats1 = ExclusiveSubCategoriesString.Split(',');
+                    string[] cats1 = ExcludedSubCategoriesString.Split(',');
                     string[] cats2 = value.Split(',');
                     if (cats1.Count() == cats2.Count())
                     {
@@ -101,7 +101,7 @@ namespace ElvaDex
                 {
                     ShouldRefreshOffers = true;
                 }
-                _exclusiveSubCategoriesString = value;
+                _excludedSubCategoriesString = value;
             }
         }
 
@@ -117,11 +117,11 @@ namespace ElvaDex
 
                 List<CategoryType> SubCategories = Enum.GetValues(typeof(CategoryType))
                     .Cast<CategoryType>().ToList().Where(x=>ElvaDexManager.IsSubCategory(x)).OrderBy(x=>ElvaDexManager.GetOrderIndex(x, true)).ToList();
-                List<CategoryType> ExclusiveSubCategories = AppSetting.ExclusiveSubCategories;
+                List<CategoryType> ExcludedSubCategories = AppSetting.ExcludedSubCategories;
 
                 for (int i = 0; i < SubCategories.Count; i++)
                 {
-                    if (!ExclusiveSubCategories.Contains(SubCategories[i]))
+                    if (!ExcludedSubCategories.Contains(SubCategories[i]))
                     {
                         if (!string.IsNullOrEmpty(str))
                             str += ",";

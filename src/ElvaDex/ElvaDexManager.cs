@@ -370,7 +370,7 @@ namespace ElvaDex
                 if (exclusionResult != null && exclusionResult.M_Item2 != null)
                 {
                     // The server returns integer ids, which are cast straight to CategoryType.
-                    AppSetting.ExclusiveSubCategories = exclusionResult.M_Item2.Select(x => (Enums.CategoryType)x).ToList();
+                    AppSetting.ExcludedSubCategories = exclusionResult.M_Item2.Select(x => (Enums.CategoryType)x).ToList();
                 }
 
                 // Marks the cached offer lists as stale for the new member.

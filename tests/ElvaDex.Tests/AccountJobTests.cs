@@ -69,7 +69,7 @@ namespace ElvaDex.Tests
             LogIn(Niamh, "lagan50");
             Assert.Equal("TourActivity", Activity);
             Assert.Equal(Guid.Parse("a5000000-0000-0000-0000-000000000050"), AppSetting.Member.MemberId);
-            Assert.Equal(new[] { CategoryType.Bags, CategoryType.Shoes }, Device.Ui(() => AppSetting.ExclusiveSubCategories));
+            Assert.Equal(new[] { CategoryType.Bags, CategoryType.Shoes }, Device.Ui(() => AppSetting.ExcludedSubCategories));
             Run("tap lvGetStarted", "tap lv_main_title_menu");
             Assert.Equal("Harbour Health Trust", Device.TextOf("tvUserName"));
         }

@@ -166,7 +166,7 @@ namespace ElvaDex.Tests
             var subCategories = Enum.GetValues<Enums.CategoryType>().Where(ElvaDexManager.IsSubCategory).ToList();
             var excluded = subCategories.Where(x => x != Enums.CategoryType.Electronics && x != Enums.CategoryType.Jewellery).ToList();
             Assert.Equal(excluded.Select(x => (int)x).OrderBy(x => x), record.ExcludedCategories.OrderBy(x => x));
-            Assert.Equal(excluded.OrderBy(x => x), AppSetting.ExclusiveSubCategories.OrderBy(x => x));
+            Assert.Equal(excluded.OrderBy(x => x), AppSetting.ExcludedSubCategories.OrderBy(x => x));
             Assert.Contains(ElvaDexManager.NewOfferList, x => x.OfferName == "20% off homewares");
 
             Run("tap lvGetStarted");

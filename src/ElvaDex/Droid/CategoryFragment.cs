@@ -97,7 +97,7 @@ namespace ElvaDex.Droid
                     return;
                 }
 
-                // Save exclusive sub categories
+                // Save excluded sub categories
                 if (IsSignup || IsSubCategories)
                 {
                     // The loading dialog is shown only when one of the branches below calls
@@ -110,7 +110,7 @@ namespace ElvaDex.Droid
                     // Builds a comma list of the unticked category ids, for example unticked 3
                     // and 7 gives "3,7". Everything ticked gives an empty string.
                     var sExcludedCatIDs = "";
-                    // The ids sent are the unticked ones, the same list ExclusiveSubCategories
+                    // The ids sent are the unticked ones, the same list ExcludedSubCategories
                     // stores below.
                     var excludeList = CategoryList.Where(x => !x.IsSelected)?.Select(x => x.Category)?.ToList();
 
@@ -161,7 +161,7 @@ namespace ElvaDex.Droid
                 }
                 // Stored locally even when signing up and the server save failed, and also in
                 // group mode where nothing is sent.
-                AppSetting.ExclusiveSubCategories = CategoryList.Where(x => !x.IsSelected)?.Select(x => x.Category)?.ToList();
+                AppSetting.ExcludedSubCategories = CategoryList.Where(x => !x.IsSelected)?.Select(x => x.Category)?.ToList();
 
                 // go to home screen
                 if (IsSignup)
@@ -293,7 +293,7 @@ namespace ElvaDex.Droid
             if (filters == null)
             {
                 // Never null: with nothing stored locally this is an empty list.
-                filters = AppSetting.ExclusiveSubCategories;
+                filters = AppSetting.ExcludedSubCategories;
             }
 
             CategoryList.Clear();
