@@ -94,7 +94,7 @@ namespace ElvaDex.Droid
             0,
             Resource.Drawable.icon_type_instant_win_whitebg_image,
         };
-        public static int[] RedemptionTypeButtonWhiteImageNames = new int[] {
+        public static int[] RedemptionTypeButtonWhiteImageResIds = new int[] {
             Resource.Drawable.icon_typebutton_coupon_code_whitebg_image,
             Resource.Drawable.icon_typebutton_instant_win_image,
             Resource.Drawable.icon_typebutton_product_offer_image,

@@ -579,7 +579,7 @@ namespace ElvaDex.Droid
 					else
 						ivRedemption.SetImageResource (imgId);
 
-					imgId = ImageHelper.RedemptionTypeButtonWhiteImageNames[ElvaDexManager.GetEnumDisplayOrder (redemptionType)];
+					imgId = ImageHelper.RedemptionTypeButtonWhiteImageResIds[ElvaDexManager.GetEnumDisplayOrder (redemptionType)];
 					if (imgId == 0)
 						ivUseButtonIcon.Visibility = ViewStates.Invisible;
 					else
