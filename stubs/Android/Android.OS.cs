@@ -27,7 +27,7 @@ namespace Android.OS
         public int GetInt(string key) => values.TryGetValue(key, out var v) && v is int i ? i : 0;
     }
 
-    public enum BuildVersionCodes { P = 28 }
+    public enum BuildVersionCodes { Lollipop = 21, P = 28 }
 
     public static class Build
     {

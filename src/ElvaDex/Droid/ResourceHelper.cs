@@ -93,7 +93,7 @@ namespace ElvaDex.Droid
         {
             // Window.SetStatusBarColor exists from API 21, and the bar is only painted once
             // DrawsSystemBarBackgrounds is set. Older versions keep the theme colour.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 activity.Window.AddFlags(WindowManagerFlags.DrawsSystemBarBackgrounds);
                 activity.Window.SetStatusBarColor(activity.GetResourceColor(backColorId));
