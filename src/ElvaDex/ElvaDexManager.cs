@@ -17,7 +17,7 @@ namespace ElvaDex
     /// </summary>
     public static class ElvaDexManager
     {
-        #region Measurements
+        #region Offer Lists
 
         public static List<ShortOfferModel> AllOfferList = new List<ShortOfferModel>();
         public static List<ShortOfferModel> FeaturedOfferList = new List<ShortOfferModel>();
